@@ -52,6 +52,16 @@ namespace ModuleServer
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x15)]
         public virtual extern void ValidateData();
+        [DispId(1)]
+        public virtual extern string Description { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)]
+        public virtual extern DataType DataType { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(3)]
+        public virtual extern DateTime CreateDate { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(4)]
+        public virtual extern object PublicData { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set; }
+        [DispId(5)]
+        public virtual extern object PrivateData { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set; }
     }
 
     /// <summary>
@@ -98,7 +108,7 @@ namespace ModuleServer
         /// The action is passed as a COM interface pointer, not copied by the marshaler.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(7)]
-        public virtual extern void Add([MarshalAs(UnmanagedType.Interface)] Action newVal);
+        public virtual extern void Add([MarshalAs(UnmanagedType.Interface)] IAction newVal);
     }
 
     /// <summary>
@@ -214,129 +224,129 @@ namespace ModuleServer
     /// the DModuleServerEvents source interface; each signature must match its event member
     /// exactly, or a handler cannot be attached.
     /// </summary>
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionAddedEventHandler(int SessionIndex, int ActionIndex);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionAddedIDEventHandler(int SessionIndex, int SessionID, int ActionIndex, int ActionID);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionCategoriesUpdatedEventHandler();
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionRemovedEventHandler(int SessionIndex, int ActionIndex);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionRemovedIDEventHandler(int SessionIndex, int SessionID, int ActionIndex, int ActionID);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionRestoredEventHandler(int SessionIndex, int ActionIndex);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionRestoredIDEventHandler(int SessionIndex, int SessionID, int ActionIndex, int ActionID);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionUpdatedEventHandler(int SessionIndex, int ActionIndex);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ActionUpdatedIDEventHandler(int SessionIndex, int SessionID, int ActionIndex, int ActionID);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ClientUpdatedEventHandler();
 
     /// <summary>
     /// The description comes from the server as a BSTR and is marshalled to a managed string before
     /// the handler runs.
     /// </summary>
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_EnableEtonaDeclinedEventHandler([MarshalAs(UnmanagedType.BStr)] string Description);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_EtonaDisabledEventHandler();
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_EtonaEnabledEventHandler();
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_LanguageChangedEventHandler(int lID);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ManufacturersUpdatedEventHandler();
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ModuleFilterChangedEventHandler();
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ProductAddedEventHandler();
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ProductFilterChangedEventHandler();
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ProductPurgedEventHandler();
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ProductRemovedEventHandler();
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ProductRestoredEventHandler();
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_ProductUpdatedEventHandler();
 
     /// <summary>
     /// Matches SafeToClose: both shorts are by reference so the values a handler sets go back to
     /// the server.
     /// </summary>
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_SafeToCloseEventHandler(ref short result, ref short UserInformed);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_SessionAddedEventHandler(int SessionIndex);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_SessionAddedIDEventHandler(int SessionIndex, int SessionID);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_SessionFilterChangedEventHandler();
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_SessionRemovedEventHandler(int SessionIndex);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_SessionRemovedIDEventHandler(int SessionIndex, int SessionID);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionAddedEventHandler(int ActionIndex);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionAddedIDEventHandler(int ActionIndex, int ActionID);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionPurgedEventHandler(int ActionIndex);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionPurgedIDEventHandler(int ActionIndex, int ActionID);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionRemovedEventHandler(int ActionIndex);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionRemovedIDEventHandler(int ActionIndex, int ActionID);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionRestoredEventHandler(int ActionIndex);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionRestoredIDEventHandler(int ActionIndex, int ActionID);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionUpdatedEventHandler(int ActionIndex);
 
-    [ComVisible(false), TypeLibType(0x10)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UnBoundActionUpdatedIDEventHandler(int ActionIndex, int ActionID);
 
-    [TypeLibType(0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void DModuleServerEvents_UserUpdatedEventHandler();
 
     /// <summary>
@@ -355,5 +365,9 @@ namespace ModuleServer
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(7)]
         public virtual extern void Set([MarshalAs(UnmanagedType.Interface)] DataType pDataType);
+        [DispId(1)]
+        public virtual extern short Code { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(2)]
+        public virtual extern short Format { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -30,7 +30,6 @@ namespace ModuleServer
     /// These delegates are the .NET side of the event interface and are kept out of COM. Each
     /// signature must match its event method's parameters, or the handler cannot be attached.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_ModuleFilterChangedEventHandler();
 
@@ -176,96 +175,73 @@ namespace ModuleServer
         public virtual extern System.Collections.IEnumerator GetEnumerator();
     }
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_ActionAddedEventHandler(int SessionIndex, int ActionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_ActionRemovedEventHandler(int SessionIndex, int ActionIndex);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_ActionRestoredEventHandler(int SessionIndex, int ActionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_ActionUpdatedEventHandler(int SessionIndex, int ActionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_ClientUpdatedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_CloseEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_LanguageChangedEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_ProductAddedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_ProductFilterChangedEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_ProductPurgedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_ProductRemovedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_ProductRestoredEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_ProductUpdatedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_SafeToCloseEventHandler(ref short result, ref short UserInformed);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_SessionAddedEventHandler(int SessionIndex);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_SessionFilterChangedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_SessionRemovedEventHandler(int SessionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_UnBoundActionAddedEventHandler(int ActionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_UnBoundActionPurgedEventHandler(int ActionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_UnBoundActionRemovedEventHandler(int ActionIndex);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IModuleServerEvents_UnBoundActionRestoredEventHandler(int ActionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_UnBoundActionUpdatedEventHandler(int ActionIndex);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IModuleServerEvents_UserUpdatedEventHandler();
 
     /// <summary>
