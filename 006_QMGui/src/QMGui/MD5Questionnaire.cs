@@ -41,7 +41,7 @@ namespace QMGui
 			string[] fileList = Directory.GetFiles(path);
 			for(int i=0; i<fileList.Length; i++)
 			{
-				int index1 = fileList[i].LastIndexOf("\\");
+				int index1 = fileList[i].LastIndexOf(Path.DirectorySeparatorChar);
 				string file = fileList[i];
 				if(index1 > 0)
 				{

@@ -9,7 +9,7 @@ namespace QMGui
 	public class ModulePreferences
 	{
 		// Registry key of the module.
-		private const string APP_REG_KEY = "SOFTWARE\\PRIVEVEX\\NOAH Questionnaire";
+		internal const string APP_REG_KEY = "SOFTWARE\\PRIVEVEX\\NOAH Questionnaire";
 
 		private string	m_strInstallDir;
 		private string	m_strQuestionnaireDefDir;

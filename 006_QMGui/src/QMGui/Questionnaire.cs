@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 using AxSHDocVw;
 using mshtml;
 using ModuleServer;
-using QMGui.Schemas;
+using Schemas;
 
 
 

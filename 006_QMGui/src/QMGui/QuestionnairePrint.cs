@@ -1,12 +1,12 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
-using NoahHelp;
 using System.Resources;
 using System.Xml;
 using System.Xml.Serialization;
@@ -230,7 +230,7 @@ namespace QMGui
 
 					// Converts the host's area into page units of this Graphics before giving it
 					// to the add-in.
-					device.TransformPoints(CoordinateSpace.Page, CoordinateSpace.Display, pt);
+					device.TransformPoints(CoordinateSpace.Page, CoordinateSpace.Device, pt);
                         
 					// Send Area to module
 					printModule.AreaBounds(pt[0].X, pt[0].Y , pt[1].X , pt[1].Y );

@@ -22,4 +22,7 @@ namespace QMGui
 		// Property to read the state
 		public State TheState { get { return (this.state); } set { this.state = value; } }
 	}
+
+	// Handler of the Questionnaire's StateEvent
+	public delegate void QuestionnaireStateEventHandler(object sender, StateEventArgs e);
 }
