@@ -5,7 +5,7 @@ using QMGui;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using AddInAphabA.AphabSchema;
+using AphabSchema;
 
 namespace AddInAphabA
 {

@@ -16,6 +16,7 @@ using System.Text.RegularExpressions;
 using QMGui;
 
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace AddInAphabA
 {
@@ -2113,19 +2114,19 @@ namespace AddInAphabA
 				CurveItem c = myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
 				// The percentile label sits at x = 4, the last subscale, at the height of the
 				// curve's fourth point, so it lines up with the right-hand end of that curve.
-				TextItem t = new TextItem(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
+				TextObj t = new TextObj(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
 				t.FontSpec.FontColor = color;
-				t.AlignH = AlignH.Left;
-				t.AlignV = AlignV.Center;
-				t.FontSpec.Fill.IsFilled = false;
-				t.FontSpec.IsFramed = false;
-				myPane.TextList.Add(t);
+				t.Location.AlignH = AlignH.Left;
+				t.Location.AlignV = AlignV.Center;
+				t.FontSpec.Fill.IsVisible = false;
+				t.FontSpec.Border.IsVisible = false;
+				myPane.GraphObjList.Add(t);
 				n++;
 
 			}
 
 
-			CurveItem c1 = myPane.AddCurve("PatientScore",null, scores, Color.Red, SymbolType.Diamond);
+			LineItem c1 = myPane.AddCurve("PatientScore",null, scores, Color.Red, SymbolType.Diamond);
 			c1.Line.Width = 2;
 			if(allZero) {
 				c1.Line.IsVisible = false;
@@ -2139,32 +2140,32 @@ namespace AddInAphabA
 				{
 					// Each subscale gets an "S" marker at x = i + 1, because text axes put the
 					// first label at 1, not 0.
-					TextItem t = new TextItem("S", i+1, (float)scores[i]);
+					TextObj t = new TextObj("S", i+1, (float)scores[i]);
 					t.FontSpec.FontColor = Color.Red;
 					t.FontSpec.Size = 20;
-					t.AlignH = AlignH.Center;
-					t.AlignV = AlignV.Center;
-					t.FontSpec.Fill.IsFilled = false;
-					t.FontSpec.IsFramed = false;
-					myPane.TextList.Add(t);
+					t.Location.AlignH = AlignH.Center;
+					t.Location.AlignV = AlignV.Center;
+					t.FontSpec.Fill.IsVisible = false;
+					t.FontSpec.Border.IsVisible = false;
+					myPane.GraphObjList.Add(t);
 				}
 			}
 
 			if(forPrinting)
 			{
-				myPane.IsPaneFramed = false;
+				myPane.Border.IsVisible = false;
 			}			
 
-			myPane.XAxis.TextLabels = subscales;
+			myPane.XAxis.Scale.TextLabels = subscales;
 			myPane.XAxis.Type = AxisType.Text;
-			myPane.XAxis.ScaleFontSpec.Angle = 0;
+			myPane.XAxis.Scale.FontSpec.Angle = 0;
 			
-			myPane.BaseDimension = dimension;
+			myPane.BaseDimension = (float)dimension;
 			// The top of 109 rather than 100 leaves room above a 100% score for the "S" marker and
 			// the percentile labels.
-			myPane.YAxis.Max = 109;
-			myPane.YAxis.Min = 0;
-			myPane.YAxis.Step = 10;
+			myPane.YAxis.Scale.Max = 109;
+			myPane.YAxis.Scale.Min = 0;
+			myPane.YAxis.Scale.MajorStep = 10;
 			myPane.Legend.IsVisible = false;
 			myPane.AxisChange( g ); // Update the scale
 			control.GraphPane = myPane;
@@ -2185,14 +2186,16 @@ namespace AddInAphabA
 			if(aided || forPrinting)
 			{
 
-				CurveItem aidedCurve = myPane.AddCurve("Aided Curve", null, response1, Color.Black, SymbolType.HDash);
+				LineItem aidedCurve = myPane.AddCurve("Aided Curve", null, response1, Color.Black, SymbolType.HDash);
 				aidedCurve.Symbol.IsVisible = false;
+				aidedCurve.IsOverrideOrdinal = true; // ZedGraph 5 would place the points of a text axis at 1, 2, 3... instead of their values
 			}
 
 			if(!aided  || forPrinting)
 			{
-				CurveItem unAidedCurve = myPane.AddCurve("Unaided Curve", null, response2, Color.Black, SymbolType.HDash);
+				LineItem unAidedCurve = myPane.AddCurve("Unaided Curve", null, response2, Color.Black, SymbolType.HDash);
 				unAidedCurve.Symbol.IsVisible = false;
+				unAidedCurve.IsOverrideOrdinal = true;
 			}
 
 
@@ -2251,7 +2254,7 @@ namespace AddInAphabA
 				for(int i = 0; i < 24; i++)
 				{
 
-					TextItem t = new TextItem(mark, i+1, (float)response[i]);
+					TextObj t = new TextObj(mark, i+1, (float)response[i]);
 					t.FontSpec.Angle = 0;
 					// Items that the analyzer reports as reversed are marked in red so they can be
 					// told apart from normally scored items.
@@ -2263,18 +2266,18 @@ namespace AddInAphabA
 					{
 						t.FontSpec.FontColor = Color.Black;
 					}
-					t.AlignH = AlignH.Center;
-					t.AlignV = AlignV.Center;
-					t.FontSpec.Fill.IsFilled=false;
-					t.FontSpec.IsFramed=false;
-					myPane.TextList.Add(t);
+					t.Location.AlignH = AlignH.Center;
+					t.Location.AlignV = AlignV.Center;
+					t.FontSpec.Fill.IsVisible = false;
+					t.FontSpec.Border.IsVisible = false;
+					myPane.GraphObjList.Add(t);
 				}
 
 
 			}
 			if(forPrinting)
 			{
-				myPane.IsPaneFramed = false;
+				myPane.Border.IsVisible = false;
 
 				if(string.Compare(QueryInformationXml(idHearingAid), "True", true) == 0) 
 				{
@@ -2305,24 +2308,24 @@ namespace AddInAphabA
 					// In the two-hearing-aid comparison the printed title is a legend that tells
 					// the O marks from the X marks, using each aid's name shortened to 13
 					// characters.
-					myPane.Title = string.Format("O - {0}  X - {1}", hearingAid1, hearingAid2);
+					myPane.Title.Text = string.Format("O - {0}  X - {1}", hearingAid1, hearingAid2);
 				}
 				else
 				{
 					
-					myPane.Title = m_ResourceManager.GetString("strUnaidedAided",cultureInfo);
+					myPane.Title.Text = m_ResourceManager.GetString("strUnaidedAided",cultureInfo);
 				}
 			}
 
-			myPane.YAxis.TextLabels = myStrings;
+			myPane.YAxis.Scale.TextLabels = myStrings;
 			myPane.YAxis.Type = AxisType.Text;
-			myPane.YAxis.ScaleFontSpec.Angle = 90;
+			myPane.YAxis.Scale.FontSpec.Angle = 90;
 
 
-			myPane.XAxis.Max = 24;
-			myPane.XAxis.Min = 1;
-			myPane.YAxis.Step = 1;
-	        myPane.BaseDimension = dimension;
+			myPane.XAxis.Scale.Max = 24;
+			myPane.XAxis.Scale.Min = 1;
+			myPane.YAxis.Scale.MajorStep = 1;
+	        myPane.BaseDimension = (float)dimension;
 
 	        myPane.Legend.IsVisible = false;
 			myPane.AxisChange( g );
@@ -2374,13 +2377,13 @@ namespace AddInAphabA
 						color = this.normColors[n];
 					}
 					CurveItem c = myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
-					TextItem t = new TextItem(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
+					TextObj t = new TextObj(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
 					t.FontSpec.FontColor = color;
-					t.AlignH = AlignH.Left;
-					t.AlignV = AlignV.Center;
-					t.FontSpec.Fill.IsFilled = false;
-					t.FontSpec.IsFramed = false;
-					myPane.TextList.Add(t);
+					t.Location.AlignH = AlignH.Left;
+					t.Location.AlignV = AlignV.Center;
+					t.FontSpec.Fill.IsVisible = false;
+					t.FontSpec.Border.IsVisible = false;
+					myPane.GraphObjList.Add(t);
 					n++;
 				}
 			}
@@ -2401,13 +2404,13 @@ namespace AddInAphabA
 						color = this.normColors[n];
 					}
 					CurveItem c = myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
-					TextItem t = new TextItem(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
+					TextObj t = new TextObj(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
 					t.FontSpec.FontColor = color;
-					t.AlignH = AlignH.Left;
-					t.AlignV = AlignV.Center;
-					t.FontSpec.Fill.IsFilled = false;
-					t.FontSpec.IsFramed = false;
-					myPane.TextList.Add(t);
+					t.Location.AlignH = AlignH.Left;
+					t.Location.AlignV = AlignV.Center;
+					t.FontSpec.Fill.IsVisible = false;
+					t.FontSpec.Border.IsVisible = false;
+					myPane.GraphObjList.Add(t);
 					n++;
 				}
 			}
@@ -2436,19 +2439,20 @@ namespace AddInAphabA
 					// Draw the line
 					if(i > 0)
 					{
-						CurveItem cc = myPane.AddCurve("Benefit",list, Color.Red, SymbolType.HDash);
+						LineItem cc = myPane.AddCurve("Benefit",list, Color.Red, SymbolType.HDash);
 						cc.Line.Width = 2;
+						cc.IsOverrideOrdinal = true;
 						for(int nn = 0; nn < list.Count; nn++) 
 						{
 							// Put the benefit letter in the middle of the point
-							TextItem t1 = new TextItem(benefitLetter,(float)list[nn].X,(float)list[nn].Y);
+							TextObj t1 = new TextObj(benefitLetter,(float)list[nn].X,(float)list[nn].Y);
 							t1.FontSpec.FontColor = Color.Red;
 							t1.FontSpec.Size = 20;
-							t1.AlignH = AlignH.Center;
-							t1.AlignV = AlignV.Center;
-							t1.FontSpec.Fill.IsFilled = false;
-							t1.FontSpec.IsFramed = false;
-							myPane.TextList.Add(t1);
+							t1.Location.AlignH = AlignH.Center;
+							t1.Location.AlignV = AlignV.Center;
+							t1.FontSpec.Fill.IsVisible = false;
+							t1.FontSpec.Border.IsVisible = false;
+							myPane.GraphObjList.Add(t1);
 						}
 						// A new list is started so the next run is not drawn joined to the
 						// previous one.
@@ -2462,58 +2466,59 @@ namespace AddInAphabA
 			if(list.Count > 0)
 			{
 				// Last line
-				CurveItem c2 = myPane.AddCurve("Benefit",list, Color.Red, SymbolType.HDash);
+				LineItem c2 = myPane.AddCurve("Benefit",list, Color.Red, SymbolType.HDash);
 				c2.Line.Width = 2;
+				c2.IsOverrideOrdinal = true;
 				for(int nn = 0; nn < list.Count; nn++) 
 				{
 					// Put the benefit letter in the middle of the point
-					TextItem t1 = new TextItem(benefitLetter,(float)list[nn].X,(float)list[nn].Y);
+					TextObj t1 = new TextObj(benefitLetter,(float)list[nn].X,(float)list[nn].Y);
 					t1.FontSpec.FontColor = Color.Red;
 					t1.FontSpec.Size = 20;
-					t1.AlignH = AlignH.Center;
-					t1.AlignV = AlignV.Center;
-					t1.FontSpec.Fill.IsFilled = false;
-					t1.FontSpec.IsFramed = false;
-					myPane.TextList.Add(t1);
+					t1.Location.AlignH = AlignH.Center;
+					t1.Location.AlignV = AlignV.Center;
+					t1.FontSpec.Fill.IsVisible = false;
+					t1.FontSpec.Border.IsVisible = false;
+					myPane.GraphObjList.Add(t1);
 				}
 			}
 		
 			
 			
-			myPane.XAxis.TextLabels = myStrings;
+			myPane.XAxis.Scale.TextLabels = myStrings;
 			myPane.XAxis.Type = AxisType.Text;
-			myPane.XAxis.ScaleFontSpec.Angle = 0;
-			myPane.BaseDimension = dimension;
-			myPane.YAxis.Step = 20;
-			myPane.YAxis.Max = 100;
-			myPane.YAxis.Min = -100;
+			myPane.XAxis.Scale.FontSpec.Angle = 0;
+			myPane.BaseDimension = (float)dimension;
+			myPane.YAxis.Scale.MajorStep = 20;
+			myPane.YAxis.Scale.Max = 100;
+			myPane.YAxis.Scale.Min = -100;
 	        myPane.Legend.IsVisible = false;
 			myPane.AxisChange( g );
 
 			if(forPrinting)
 			{
-				myPane.IsPaneFramed = false;
+				myPane.Border.IsVisible = false;
 				// Step is changed after AxisChange, so printed output uses 10-point steps while
 				// the range computed for -100 to 100 is kept.
-				myPane.YAxis.Step = 10;
+				myPane.YAxis.Scale.MajorStep = 10;
 				switch(this.currentSelectedNorm)
 				{
 					case AphabAnalyzer.Norm.WDRC:
 						// The norm name is added to the title only when printing; on screen, the
 						// norm is shown by the highlighted norm button.
-						myPane.Title += " - " + m_ResourceManager.GetString("strNormWDRC",cultureInfo) ;
+						myPane.Title.Text += " - " + m_ResourceManager.GetString("strNormWDRC",cultureInfo) ;
 
 						break;
 					case AphabAnalyzer.Norm.Linear:
-						myPane.Title += " - " + m_ResourceManager.GetString("strNormLinear",cultureInfo);
+						myPane.Title.Text += " - " + m_ResourceManager.GetString("strNormLinear",cultureInfo);
 
 						break;
 					case AphabAnalyzer.Norm.Elderly:
-						myPane.Title += " - " + m_ResourceManager.GetString("strNormElderly",cultureInfo);
+						myPane.Title.Text += " - " + m_ResourceManager.GetString("strNormElderly",cultureInfo);
 
 						break;
 					case AphabAnalyzer.Norm.Young:
-						myPane.Title += " - " + m_ResourceManager.GetString("strNormYoung",cultureInfo);
+						myPane.Title.Text += " - " + m_ResourceManager.GetString("strNormYoung",cultureInfo);
 
 						break;
 				}
@@ -2560,23 +2565,23 @@ namespace AddInAphabA
 			}
 			
 
-			CurveItem c1 = myPane.AddBar("SubscaleScore unaided",null, unaidedScores, Color.Green);
-			CurveItem c2 = myPane.AddBar("SubscaleScore aided",null, aidedScores, Color.Blue);
+			BarItem c1 = myPane.AddBar("SubscaleScore unaided",null, unaidedScores, Color.Green);
+			BarItem c2 = myPane.AddBar("SubscaleScore aided",null, aidedScores, Color.Blue);
 			if(allZero1) {
-				c1.Line.IsVisible = false;
-				c1.Symbol.IsVisible = false;
+				c1.Bar.Border.IsVisible = false;
+				c1.Bar.Fill.IsVisible = false;
 			}
 			if(allZero2) {
-				c2.Line.IsVisible = false;
-				c2.Symbol.IsVisible = false;
+				c2.Bar.Border.IsVisible = false;
+				c2.Bar.Fill.IsVisible = false;
 			}
 
 			
-			myPane.XAxis.IsTicsBetweenLabels = true;
-			myPane.XAxis.TextLabels = myStrings;
+			myPane.XAxis.MajorTic.IsBetweenLabels = true;
+			myPane.XAxis.Scale.TextLabels = myStrings;
 			myPane.XAxis.Type = AxisType.Text;
-			myPane.YAxis.Max = 100;
-			myPane.YAxis.Min = 0;
+			myPane.YAxis.Scale.Max = 100;
+			myPane.YAxis.Scale.Min = 0;
 			myPane.BaseDimension = 5.0f;
 	        myPane.Legend.IsVisible = false;
 			myPane.AxisChange( g );

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Resources;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace AddInAphabA
 {
