@@ -309,6 +309,10 @@ namespace QMGui
 		public void SetTypeIdAndInitialize( String typeId )
 		{
 			this.m_TypeId = typeId;
+			// A type that is not installed has nothing to initialize; its record is reported as
+			// not found (see Availability).
+			if (QuestionnaireControl.GetQuestionnaireTypes.GetValueFromKey(typeId) == null)
+				return;
 			this.SetActionName();
 
 			String questDir = "";			

@@ -674,7 +674,7 @@ namespace QMGui
 
 					// theModuleServer is static and shared. After this release, any further call
 					// through it fails.
-					Marshal.ReleaseComObject(theModuleServer); // all done with ModuleServer 
+					if (Marshal.IsComObject(theModuleServer)) Marshal.ReleaseComObject(theModuleServer); // all done with ModuleServer 
 					break;
 
 				default:

@@ -1,0 +1,155 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using QMGui;
+
+/// <summary>
+/// Test helper: runs QuestionnaireControl as QM.EXE's start joins it (a window holding the control,
+/// the shell's messages delivered through the control's window procedure), against a copy of the
+/// host stand-in's session file, and answers the module's dialogs as a user would.
+/// </summary>
+public class ModuleHost : IDisposable
+{
+	public static readonly string InstallDir = Path.GetDirectoryName(typeof(QuestionnaireControl).Assembly.Location);
+	public readonly string SessionFile = Path.Combine(Path.GetTempPath(), "qm-session-" + Guid.NewGuid() + ".xml");
+	public Form Form;
+	public QuestionnaireControl Control;
+
+	/// <summary>
+	/// A copy of the shipped session file, edited by change, as the host's data. The module's
+	/// preferences are those its first run from the install folder writes.
+	/// </summary>
+	public ModuleHost(Func<string, string> change = null)
+	{
+		string session = File.ReadAllText(Path.Combine(InstallDir, "session.xml"));
+		File.WriteAllText(SessionFile, change == null ? session : change(session));
+		Environment.SetEnvironmentVariable("QM_HOST_DATA", SessionFile);
+		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PRIVEVEX\NOAH Questionnaire"))
+		{
+			key.SetValue("InstallDir", InstallDir);
+			key.SetValue("QuestionnaireDefDir", InstallDir + @"\..\..\QuestionnaireDefinitions");
+		}
+	}
+
+	/// <summary>Creates the window and the control, shows it and sends initialize (1125).</summary>
+	public void Start()
+	{
+		Form = new Form();
+		Form.ClientSize = new Size(800, 600);
+		Control = new QuestionnaireControl(Form.Handle);
+		Form.Controls.Add(Control);
+		Form.Show();
+		Send(1029, (600 << 16) | 800);
+		Send(1125, 0);
+		Pump(() => Control.Controls.Count > 0 && QuestionnaireLoaded() != false);
+	}
+
+	public bool? QuestionnaireLoaded()
+	{
+		object questionnaire = Field(Control, "m_ActiveQuestionnaire");
+		return questionnaire == null ? (bool?)null : ((Questionnaire)questionnaire).QuestionnaireLoaded;
+	}
+
+	public Questionnaire Questionnaire
+	{
+		get { return (Questionnaire)Field(Control, "m_ActiveQuestionnaire"); }
+	}
+
+	/// <summary>Delivers a shell message through the control's window procedure.</summary>
+	public void Send(int msg, int lParam)
+	{
+		Message m = Message.Create(Control.Handle, msg, IntPtr.Zero, new IntPtr(lParam));
+		Control.WindowTarget.OnMessage(ref m);
+		Pump(null);
+	}
+
+	/// <summary>A menu command (message 1024 with the command id).</summary>
+	public void Command(int id)
+	{
+		Send(1024, id);
+	}
+
+	/// <summary>Runs the message loop until done holds (or for a short while).</summary>
+	public static void Pump(Func<bool> done, int milliseconds = 3000)
+	{
+		DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+		while (DateTime.Now < end && (done == null || !done()))
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(10);
+		}
+		Application.DoEvents();
+	}
+
+	/// <summary>
+	/// Answers the next modal form of type T (a type name for forms of the toolkit, such as
+	/// MessageBoxForm) when it opens: answer gets the form, its text and returns the button's
+	/// DialogResult to press.
+	/// </summary>
+	public static Answered Answer(string typeName, Func<Form, string, DialogResult> answer)
+	{
+		Answered answered = new Answered();
+		Timer timer = new Timer();
+		timer.Interval = 50;
+		timer.Tick += delegate
+		{
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.GetType().Name != typeName || !form.Visible) continue;
+				timer.Stop();
+				answered.Text = TextOf(form);
+				answered.Form = form;
+				DialogResult result = answer(form, answered.Text);
+				Button button = FindButton(form, result);
+				if (button != null) button.PerformClick();
+				else form.DialogResult = result;
+				return;
+			}
+		};
+		timer.Start();
+		return answered;
+	}
+
+	public class Answered
+	{
+		public Form Form;
+		public string Text;
+	}
+
+	static string TextOf(Form form)
+	{
+		// The toolkit's message box keeps its message in a field rather than a label.
+		FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+		if (message != null) return (string)message.GetValue(form);
+		string text = "";
+		foreach (System.Windows.Forms.Control c in form.Controls) text += c.Text + "\n";
+		return text;
+	}
+
+	static Button FindButton(System.Windows.Forms.Control parent, DialogResult result)
+	{
+		foreach (System.Windows.Forms.Control c in parent.Controls)
+		{
+			Button button = c as Button;
+			if (button != null && button.DialogResult == result) return button;
+			Button inner = FindButton(c, result);
+			if (inner != null) return inner;
+		}
+		return null;
+	}
+
+	public static object Field(object o, string name)
+	{
+		return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static).GetValue(o);
+	}
+
+	public void Dispose()
+	{
+		if (Form != null) Form.Dispose();
+		File.Delete(SessionFile);
+		Environment.SetEnvironmentVariable("QM_HOST_DATA", null);
+	}
+}
