@@ -17,7 +17,8 @@ namespace QMPrintHandler
             qp.PrintFromSB(pDispNoahPrint);
             // Releases the caller's COM reference only after PrintFromSB returns; the object must
             // not be used afterwards. An exception in printing skips this release.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pDispNoahPrint);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pDispNoahPrint))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pDispNoahPrint);
         }
     }
 }

@@ -18,6 +18,16 @@ namespace QMGui
       }
       set
       {
+        // Mono has no fusion context: there the domain's own setup object holds the application base.
+        if (AppDomain.CurrentDomain.GetType().GetMethod("GetFusionContext",
+          BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
+        {
+          AppDomainSetup setup = (AppDomainSetup)GetInstanceProperty(
+            AppDomain.CurrentDomain, "SetupInformationNoCopy");
+          SetInstanceProperty(setup, "ApplicationBase", value);
+          return;
+        }
+
         // Use reflection to call a non-public method of AppDomain class.
         IntPtr pFusionSettings = (IntPtr)CallInstanceMethod(
           AppDomain.CurrentDomain, "GetFusionContext", new object[] { });
@@ -60,6 +70,12 @@ namespace QMGui
       PropertyInfo pi = t.GetProperty(propName,
         BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
       return pi.GetValue(null, null);
+    }
+    static object GetInstanceProperty(object obj, string propName)
+    {
+      PropertyInfo pi = obj.GetType().GetProperty(propName,
+        BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+      return pi.GetValue(obj, null);
     }
     static object ReadInstanceField(object obj, string fieldName)
     {

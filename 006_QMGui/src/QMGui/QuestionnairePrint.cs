@@ -59,7 +59,7 @@ namespace QMGui
 		public QuestionnairePrint(object	printAddIn,
 									string	xmlData,
 									string	culture, 
-									string	typeId)
+									string	typeId) : this()
 		{
 			// These constructors set typeId and culture before Initialize loads the print add-in
 			// that needs them.
@@ -72,7 +72,7 @@ namespace QMGui
 		/*******************************************/
 		public QuestionnairePrint(	string	xmlData,
 									string	culture, 
-									string	typeId)
+									string	typeId) : this()
 		{
 			Initialize(null, xmlData, culture, typeId);
 		}
@@ -82,7 +82,7 @@ namespace QMGui
 		// Constructor
 		/*******************************************/
 		public QuestionnairePrint(	string	culture, 
-									string	typeId)
+									string	typeId) : this()
 		{
 			Initialize(null, "", culture , typeId);
 		}
@@ -260,7 +260,8 @@ namespace QMGui
 			{
 				// Released on every path; if registration threw before the server was created,
 				// moduleServer may still be null here.
-				Marshal.ReleaseComObject(moduleServer);
+				if(Marshal.IsComObject(moduleServer))
+					Marshal.ReleaseComObject(moduleServer);
 			}
 		}
 
