@@ -13,6 +13,25 @@ static class Start
 	[STAThread]
 	static void Main(string[] args)
 	{
+		// The shell's /register and /unregister: write or remove the server's registration and exit
+		// without a window.
+		if (args.Length > 0 && (args[0] == "/register" || args[0] == "/unregister"))
+		{
+			const string clsidKey = @"CLSID\{A54D2EA5-09F8-43DE-BDF1-DFC943D8FAB4}";
+			if (args[0] == "/register")
+			{
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(clsidKey + @"\LocalServer32"))
+				{
+					key.SetValue("", Application.ExecutablePath);
+				}
+			}
+			else
+			{
+				Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(clsidKey, false);
+			}
+			return;
+		}
+
 		Form form = new Form();
 		form.Text = QuestionnaireControl.ModuleDisplayName;
 		form.ClientSize = new Size(800, 600);

@@ -64,8 +64,8 @@ namespace RegisterModule
 
 				// These releases run only on success. On an exception the process exits without
 				// them.
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(obModule);
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(obModInstServer);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(obModule)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obModule);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(obModInstServer)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obModInstServer);
 			}
 			catch(System.Runtime.InteropServices.COMException  e)
 			{
@@ -110,7 +110,7 @@ namespace RegisterModule
 				obModInstServer.Initialize();
 				obModInstServer.UninstallModule(1,13);
 
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(obModInstServer);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(obModInstServer)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obModInstServer);
 			}
 			catch(Exception e)
 			{
@@ -125,8 +125,8 @@ namespace RegisterModule
 		{
 		
 			//Get directory where executable is being executed
-			string strModulePath = System.Windows.Forms.Application.StartupPath + "\\";
-			return strModulePath+ "QM.EXE";
+			string strModulePath = System.Windows.Forms.Application.StartupPath;
+			return System.IO.Path.Combine(strModulePath, "QM.EXE");
 		}
 		
 		private static void PrintSyntax()
@@ -148,7 +148,7 @@ namespace RegisterModule
 		[STAThread]
 		static void Main(string[] args)
 		{
-			string sCmdLine = System.Environment.CommandLine ;
+			string sCmdLine = System.Environment.CommandLine.Replace(System.Environment.GetCommandLineArgs()[0], "") ;
 			try
 			{
 				// When there are no arguments, the syntax is shown and the process exits. Exit
