@@ -1693,9 +1693,9 @@ namespace AddInAphabA
 
 		public void UpdatePrintingGraphs(ZedGraphControl[] graphs, Table.Table[] tables, Graphics g)
 		{
-			// Printing uses a base dimension of 1 instead of the screen's 5, which scales fonts
-			// and symbols to the print area.
-			double dimension = 1;
+			// The printed graphs are drawn at their layout's size, and ZedGraph 5 scales fonts and
+			// symbols by the pane's size alone, so printing uses the screen's base dimension.
+			double dimension = 5;
 
 			// Printed graph slots are used in this order: responses, unaided scores, aided scores,
 			// benefit.
