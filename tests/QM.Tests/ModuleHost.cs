@@ -105,6 +105,7 @@ public class ModuleHost : IDisposable
 				DialogResult result = answer(form, answered.Text);
 				Button button = FindButton(form, result);
 				if (button != null) button.PerformClick();
+				else if (result == DialogResult.OK && form.AcceptButton != null) form.AcceptButton.PerformClick();
 				else form.DialogResult = result;
 				return;
 			}

@@ -84,6 +84,9 @@ namespace QMGui
 			{
 				return;
 			}
+			// Text is not clipped to its box: Mono's printer Graphics places text off its box
+			// (scaled from the page's corner by 100/72), and clipping would drop it.
+			format.FormatFlags |= StringFormatFlags.NoClip;
 			using (Brush brush = new SolidBrush(color))
 			{
 				graphics.DrawString(text, font, brush, bounds, format);

@@ -1,0 +1,91 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QMGui;
+using Xunit;
+
+/// <summary>
+/// The module's prints, to the default printer (the cups-pdf queue, whose PDFs land in ~/PDF), read
+/// back as text.
+/// </summary>
+public class PrintTests
+{
+	static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+
+	/// <summary>Runs a print command, answering the print dialog, and returns the printed PDF's text.</summary>
+	static string Print(ModuleHost host, int command)
+	{
+		string[] before = Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder) : new string[0];
+		ModuleHost.Answer("DialogForm", (f, t) => DialogResult.OK);
+		host.Command(command);
+		string pdf = null;
+		ModuleHost.Pump(() => (pdf = Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder).Except(before).FirstOrDefault() : null) != null, 30000);
+		Assert.NotNull(pdf);
+		ModuleHost.Pump(null, 1000);
+		Process text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+		string printed = text.StandardOutput.ReadToEnd();
+		text.WaitForExit();
+		return printed;
+	}
+
+	[Fact]
+	public void ThisQuestionnairePrintsTheRecordAndTheClientAndEmptyPrintsNoAnswers()
+	{
+		using (ModuleHost host = new ModuleHost())
+		{
+			host.Start();
+			string record = Print(host, 32813);
+			foreach (string value in new[] { "Client name", "Erik Lindqvist", "12 Mar 1946", "C-100234", "Dr. Anna Berg", "14 May 2024", "Second visit, new aid" })
+				Assert.Contains(value, record);
+
+			string empty = Print(host, 32805);
+			Assert.Contains("Client name", empty);
+			Assert.DoesNotContain("14 May 2024", empty);
+			Assert.DoesNotContain("Second visit", empty);
+		}
+	}
+
+	[Fact]
+	public void TheAphabTabsPrintEntryPrintsItsLayoutWithTheRecordsAnalysis()
+	{
+		using (ModuleHost host = new ModuleHost())
+		{
+			host.Start();
+			string printed = Print(host, 32814);
+			foreach (string value in new[] { "Erik Lindqvist", "12 Mar 1946", "6 weeks to 11 months", "4 to 8 hours a day", "Second visit, new aid", "Norms: 2005 (WDRC)" })
+				Assert.Contains(value, printed);
+		}
+	}
+
+	[Fact]
+	public void AMissingPrintHandlerEndsInTheCodesMessages()
+	{
+		using (ModuleHost host = new ModuleHost())
+		{
+			// A copy of the installed definitions beside the install (the definition's library paths
+			// are relative), whose questionnaire print handler is missing.
+			string definitions = Path.Combine(ModuleHost.InstallDir, "..", "..", "QuestionnaireDefinitions-" + Guid.NewGuid());
+			string home = Path.Combine(definitions, "APHAB");
+			Directory.CreateDirectory(home);
+			foreach (string file in Directory.GetFiles(Path.Combine(ModuleHost.InstallDir, "../../QuestionnaireDefinitions/APHAB")))
+				File.Copy(file, Path.Combine(home, Path.GetFileName(file)));
+			string configuration = Path.Combine(home, "Configuration.xml");
+			File.WriteAllText(configuration, File.ReadAllText(configuration).Replace("PrintHandlerAddIn.dll", "Missing.dll"));
+			MD5Questionnaire md5 = new MD5Questionnaire();
+			md5.CalcMD5(home);
+			File.WriteAllText(Path.Combine(home, MD5Questionnaire.MD5FileName), md5.GetCode + "\n");
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PRIVEVEX\NOAH Questionnaire"))
+				key.SetValue("QuestionnaireDefDir", definitions);
+
+			host.Start();
+			ModuleHost.Answered notAvailable = ModuleHost.Answer("MessageBoxForm", (f, t) => DialogResult.OK);
+			ModuleHost.Answered error = ModuleHost.Answer("ErrorMessageForm", (f, t) => DialogResult.OK);
+			host.Command(32813);
+			Directory.Delete(definitions, true);
+			Assert.Equal("Printing is not available for this questionnaire.", notAvailable.Text);
+			Assert.Contains("The questionnaire could not be printed.", error.Text);
+		}
+	}
+}
