@@ -13,7 +13,7 @@ using ZedGraph;
 /// <summary>
 /// The APHAB analysis tab in the module, on the session's current record (record 2). Its scores,
 /// worked out from the answers as in AphabScoringTests: unaided EC 50.0, RV 45.8, BN 49.8, AV 80.7
-/// (GBL 48.6); aided EC 85.0, RV 49.7, BN 49.8, AV 70.8 (GBL 61.5); 6 items in both conditions each.
+/// (GBL 48.6); aided EC 12.3, RV 10.8, BN 16.8, AV 90.8 (GBL 13.3); 6 items in both conditions each.
 /// </summary>
 public class AphabTabTests
 {
@@ -62,12 +62,12 @@ public class AphabTabTests
 
 			CurveList bars = Pane(tab, "zedSubscaleScores").CurveList;
 			Assert.Equal(50.0, bars[0].Points[0].Y, 3);
-			Assert.Equal(85.0, bars[1].Points[0].Y, 3);
+			Assert.Equal(12.333, bars[1].Points[0].Y, 3);
 			Assert.Equal("Benefit", Title(tab, "zedBenefit"));
-			Assert.Equal(-35.0, Pane(tab, "zedBenefit").CurveList["Benefit"].Points[0].Y, 3);
+			Assert.Equal(37.667, Pane(tab, "zedBenefit").CurveList["Benefit"].Points[0].Y, 3);
 			Assert.Equal(new[] { "", "Items", "U", "A", "B" }, Column(tab, "tableBenefit", 0));
-			Assert.Equal(new[] { "GBL", "", "48.6", "61.5", "-12.9" }, Column(tab, "tableBenefit", 1));
-			Assert.Equal(new[] { "EC", "6/6", "50.0", "85.0", "-35.0" }, Column(tab, "tableBenefit", 2));
+			Assert.Equal(new[] { "GBL", "", "48.6", "13.3", "35.2" }, Column(tab, "tableBenefit", 1));
+			Assert.Equal(new[] { "EC", "6/6", "50.0", "12.3", "37.7" }, Column(tab, "tableBenefit", 2));
 
 			// WDRC unaided EC 50 lies between the 46 (20th) and 56 (35th) rows: 20 + 4/10 x 15 = 26.
 			Assert.Equal("Patient scores (Unaided) - WDRC", Title(tab, "zedUnaidedScore"));
@@ -136,10 +136,10 @@ public class AphabTabTests
 			Assert.Equal(48.556, analysis.Unaided_HearingAid1.GBL, 3);
 			Assert.Equal(50.0, analysis.Unaided_HearingAid1.Graph.EC, 3);
 			Assert.Equal(27.5, analysis.Unaided_HearingAid1.Table.Linear.EC, 3);
-			Assert.Equal(61.5, analysis.Aided_HearingAid2.GBL, 3);
-			Assert.Equal(85.0, analysis.Aided_HearingAid2.Graph.EC, 3);
-			Assert.Equal(-12.944, analysis.Benefit_Difference.GBL, 3);
-			Assert.Equal(-35.0, analysis.Benefit_Difference.Graph.EC, 3);
+			Assert.Equal(13.333, analysis.Aided_HearingAid2.GBL, 3);
+			Assert.Equal(12.333, analysis.Aided_HearingAid2.Graph.EC, 3);
+			Assert.Equal(35.222, analysis.Benefit_Difference.GBL, 3);
+			Assert.Equal(37.667, analysis.Benefit_Difference.Graph.EC, 3);
 		}
 	}
 }

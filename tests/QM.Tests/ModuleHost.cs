@@ -93,6 +93,7 @@ public class ModuleHost : IDisposable
 	{
 		Answered answered = new Answered();
 		Timer timer = new Timer();
+		Waiting.Add(timer);
 		timer.Interval = 50;
 		timer.Tick += delegate
 		{
@@ -113,6 +114,9 @@ public class ModuleHost : IDisposable
 		timer.Start();
 		return answered;
 	}
+
+	// The answers still waiting for their form; a test that ends stops them.
+	static readonly System.Collections.Generic.List<Timer> Waiting = new System.Collections.Generic.List<Timer>();
 
 	public class Answered
 	{
@@ -149,6 +153,8 @@ public class ModuleHost : IDisposable
 
 	public void Dispose()
 	{
+		foreach (Timer timer in Waiting) timer.Dispose();
+		Waiting.Clear();
 		if (Form != null) Form.Dispose();
 		File.Delete(SessionFile);
 		Environment.SetEnvironmentVariable("QM_HOST_DATA", null);
