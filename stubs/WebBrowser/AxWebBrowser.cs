@@ -34,7 +34,6 @@ namespace AxSHDocVw
     public class AxWebBrowser : Control, ISupportInitialize
     {
         private HtmlDomDocument m_Document;
-        private EventArgs m_LastClick;
 
         public event DWebBrowserEvents2_DocumentCompleteEventHandler DocumentComplete;
 
@@ -105,17 +104,7 @@ namespace AxSHDocVw
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            m_LastClick = e;
             FireDocumentClick();
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            // A mouse click reaches OnClick first with the same arguments: fire the document's onclick once.
-            if (e != m_LastClick)
-                FireDocumentClick();
-            m_LastClick = null;
         }
 
         /// <summary>

@@ -27,15 +27,10 @@ namespace mshtml
         }
 
         /// <summary>
-        /// The frame's window (IHTMLWindow2) by its name (string) or position (int); null if none.
+        /// The frame's window (IHTMLWindow2) by its name; null if none.
         /// </summary>
         public object item(ref object pvarIndex)
         {
-            if (pvarIndex is int)
-            {
-                int i = (int) pvarIndex;
-                return i >= 0 && i < m_Windows.Count ? m_Windows[i] : null;
-            }
             foreach (HtmlDomWindow window in m_Windows)
             {
                 if (window.Name != null && window.Name == pvarIndex as string)
@@ -309,23 +304,12 @@ namespace mshtml
         }
 
         /// <summary>
-        /// By position (int), or by id or name (string), the index-th such element when index is an int.
+        /// The element at a position.
         /// </summary>
         public object item(object name, object index)
         {
-            if (name is int)
-            {
-                int i = (int) name;
-                return i >= 0 && i < m_Elements.Count ? m_Elements[i] : null;
-            }
-            string key = name as string;
-            int skip = index is int ? (int) index : 0;
-            foreach (HtmlDomElement element in m_Elements)
-            {
-                if (key != null && (key == element.getAttribute("id", 0) as string || key == element.getAttribute("name", 0) as string) && skip-- == 0)
-                    return element;
-            }
-            return null;
+            int i = (int) name;
+            return i >= 0 && i < m_Elements.Count ? m_Elements[i] : null;
         }
 
         public IEnumerator GetEnumerator()

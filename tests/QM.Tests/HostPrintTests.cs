@@ -27,7 +27,7 @@ public class HostPrintTests
 			using (Bitmap page = new Bitmap(pages[0]))
 			{
 				// The header (title, client and record lines) lies in the page's top left.
-				Assert.True(DarkPixels(page, new Rectangle(50, 50, 650, 150)) > 500);
+				Assert.True(ModuleHost.DarkPixels(page, new Rectangle(50, 50, 650, 150)) > 500);
 			}
 		}
 		Environment.SetEnvironmentVariable("QM_HOST_PRINT", null);
@@ -43,14 +43,5 @@ public class HostPrintTests
 			new QMGeneralPrintHandler().Print(new PrintObject());
 			Assert.Contains("The questionnaire of this record is not installed.", error.Text);
 		}
-	}
-
-	static int DarkPixels(Bitmap page, Rectangle area)
-	{
-		int dark = 0;
-		for (int x = area.Left; x < area.Right; x++)
-			for (int y = area.Top; y < area.Bottom; y++)
-				if (page.GetPixel(x, y).GetBrightness() < 0.4) dark++;
-		return dark;
 	}
 }

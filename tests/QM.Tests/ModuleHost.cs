@@ -146,6 +146,16 @@ public class ModuleHost : IDisposable
 		return null;
 	}
 
+	/// <summary>The number of dark pixels of a page in an area.</summary>
+	public static int DarkPixels(System.Drawing.Bitmap page, Rectangle area)
+	{
+		int dark = 0;
+		for (int x = area.Left; x < area.Right; x++)
+			for (int y = area.Top; y < area.Bottom; y++)
+				if (page.GetPixel(x, y).GetBrightness() < 0.5) dark++;
+		return dark;
+	}
+
 	public static object Field(object o, string name)
 	{
 		return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static).GetValue(o);

@@ -174,18 +174,10 @@ public class PrintEngineTests
 
 		Assert.Equal(Color.Red.ToArgb(), page.GetPixel(20, 20).ToArgb());
 		Assert.Equal(Color.White.ToArgb(), page.GetPixel(5, 5).ToArgb());
-		Assert.True(DarkPixels(page, new Rectangle(60, 10, 60, 20)) > 0);
-		Assert.True(DarkPixels(page, new Rectangle(130, 10, 20, 80)) > 0);
+		Assert.True(ModuleHost.DarkPixels(page, new Rectangle(60, 10, 60, 20)) > 0);
+		Assert.True(ModuleHost.DarkPixels(page, new Rectangle(130, 10, 20, 80)) > 0);
 		Assert.Equal(Color.Blue.ToArgb(), page.GetPixel(170, 20).ToArgb());
-		Assert.Equal(0, DarkPixels(page, new Rectangle(10, 60, 60, 20)));
+		Assert.Equal(0, ModuleHost.DarkPixels(page, new Rectangle(10, 60, 60, 20)));
 	}
 
-	static int DarkPixels(Bitmap page, Rectangle area)
-	{
-		int count = 0;
-		for (int x = area.Left; x < area.Right; x++)
-			for (int y = area.Top; y < area.Bottom; y++)
-				if (page.GetPixel(x, y).GetBrightness() < 0.5) count++;
-		return count;
-	}
 }
