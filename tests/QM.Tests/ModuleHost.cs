@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -19,18 +21,54 @@ public class ModuleHost : IDisposable
 	public QuestionnaireControl Control;
 
 	/// <summary>
-	/// A copy of the shipped session file, edited by change, as the host's data. The module's
-	/// preferences are those its first run from the install folder writes.
+	/// A copy of the shipped session file, edited by change, as the host's data, and the module
+	/// as a new process finds it: the preferences its first run from the install folder writes,
+	/// and no preferences or questionnaire list loaded yet.
 	/// </summary>
 	public ModuleHost(Func<string, string> change = null)
 	{
 		string session = File.ReadAllText(Path.Combine(InstallDir, "session.xml"));
 		File.WriteAllText(SessionFile, change == null ? session : change(session));
 		Environment.SetEnvironmentVariable("QM_HOST_DATA", SessionFile);
+		FirstRunPreferences();
+		watchdog.Interval = 500;
+		watchdog.Tick += delegate { CloseUnansweredDialogs(); };
+		watchdog.Start();
+	}
+
+	/// <summary>
+	/// Writes the preferences of the module's first run, which a test may have changed, and
+	/// drops those the module holds (a new process has none).
+	/// </summary>
+	static void FirstRunPreferences()
+	{
 		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PRIVEVEX\NOAH Questionnaire"))
 		{
 			key.SetValue("InstallDir", InstallDir);
 			key.SetValue("QuestionnaireDefDir", InstallDir + @"\..\..\QuestionnaireDefinitions");
+		}
+		QuestionnaireControl.theModulePreferences = null;
+		QuestionnaireControl.theQuestionnaireDictionary = null;
+	}
+
+	// A dialog that no answer took within this bound is closed and fails the test.
+	const int DialogBound = 20000;
+	readonly Timer watchdog = new Timer();
+	readonly Dictionary<Form, DateTime> dialogs = new Dictionary<Form, DateTime>();
+	readonly List<string> unanswered = new List<string>();
+
+	void CloseUnansweredDialogs()
+	{
+		foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+		{
+			if (!form.Modal || !form.Visible) continue;
+			if (!dialogs.ContainsKey(form)) dialogs[form] = DateTime.Now;
+			else if (DateTime.Now - dialogs[form] > TimeSpan.FromMilliseconds(DialogBound))
+			{
+				unanswered.Add(TextOf(form));
+				dialogs.Remove(form);
+				form.DialogResult = DialogResult.Cancel;
+			}
 		}
 	}
 
@@ -165,8 +203,11 @@ public class ModuleHost : IDisposable
 	{
 		foreach (Timer timer in Waiting) timer.Dispose();
 		Waiting.Clear();
+		watchdog.Dispose();
 		if (Form != null) Form.Dispose();
 		File.Delete(SessionFile);
 		Environment.SetEnvironmentVariable("QM_HOST_DATA", null);
+		FirstRunPreferences();
+		Xunit.Assert.True(unanswered.Count == 0, "A dialog was not answered: " + string.Join(" | ", unanswered));
 	}
 }
