@@ -1,20 +1,24 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using QMGui;
 using Xunit;
 
 /// <summary>
 /// The module's prints, to the default printer (the cups-pdf queue, whose PDFs land in ~/PDF), read
-/// back as text.
+/// back as text and as a page image.
 /// </summary>
 public class PrintTests
 {
 	static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 
-	/// <summary>Runs a print command, answering the print dialog, and returns the printed PDF's text.</summary>
+	/// <summary>Runs a print command, answering the print dialog, and returns the printed PDF.</summary>
 	static string Print(ModuleHost host, int command)
 	{
 		string[] before = Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder) : new string[0];
@@ -24,23 +28,55 @@ public class PrintTests
 		ModuleHost.Pump(() => (pdf = Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder).Except(before).FirstOrDefault() : null) != null, 30000);
 		Assert.NotNull(pdf);
 		ModuleHost.Pump(null, 1000);
-		Process text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-		string printed = text.StandardOutput.ReadToEnd();
-		text.WaitForExit();
-		return printed;
+		return pdf;
 	}
 
+	/// <summary>Runs a poppler tool (pdftotext, pdftoppm) and returns what it prints.</summary>
+	static string Run(string tool, string arguments)
+	{
+		Process process = Process.Start(new ProcessStartInfo(tool, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+		Task<string> output = process.StandardOutput.ReadToEndAsync();
+		Assert.True(process.WaitForExit(30000));
+		return output.Result;
+	}
+
+	static string Text(string pdf, string options = "")
+	{
+		return Run("pdftotext", options + " \"" + pdf + "\" -");
+	}
+
+	/// <summary>
+	/// The top, in points, of the first band filled across the first page in the colour of the
+	/// APHAB score table's background.
+	/// </summary>
+	static int TableTop(string pdf)
+	{
+		string image = Path.Combine(Path.GetTempPath(), "qm-page-" + Guid.NewGuid());
+		Run("pdftoppm", "-r 72 -png -f 1 -l 1 \"" + pdf + "\" \"" + image + "\"");
+		try
+		{
+			using (Bitmap page = new Bitmap(image + "-1.png"))
+				for (int y = 0; y < page.Height; y++)
+					if (Enumerable.Range(0, page.Width).Count(x => page.GetPixel(x, y).ToArgb() == Color.FromArgb(236, 233, 216).ToArgb()) > 200)
+						return y;
+			return int.MaxValue;
+		}
+		finally
+		{
+			File.Delete(image + "-1.png");
+		}
+	}
 	[Fact]
 	public void ThisQuestionnairePrintsTheRecordAndTheClientAndEmptyPrintsNoAnswers()
 	{
 		using (ModuleHost host = new ModuleHost())
 		{
 			host.Start();
-			string record = Print(host, 32813);
+			string record = Text(Print(host, 32813));
 			foreach (string value in new[] { "Client name", "Erik Lindqvist", "12 Mar 1946", "C-100234", "Dr. Anna Berg", "14 May 2024", "Second visit, new aid" })
 				Assert.Contains(value, record);
 
-			string empty = Print(host, 32805);
+			string empty = Text(Print(host, 32805));
 			Assert.Contains("Client name", empty);
 			Assert.DoesNotContain("14 May 2024", empty);
 			Assert.DoesNotContain("Second visit", empty);
@@ -53,9 +89,13 @@ public class PrintTests
 		using (ModuleHost host = new ModuleHost())
 		{
 			host.Start();
-			string printed = Print(host, 32814);
+			string pdf = Print(host, 32814);
+			string printed = Text(pdf);
 			foreach (string value in new[] { "Erik Lindqvist", "12 Mar 1946", "6 weeks to 11 months", "4 to 8 hours a day", "Second visit, new aid", "Norms: 2005 (WDRC)" })
 				Assert.Contains(value, printed);
+			// The header's last line, the record's notes, lies above the score table, as in the layout.
+			string notesBottom = Regex.Match(Text(pdf, "-bbox"), "yMax=\"([0-9.]+)\">Second<").Groups[1].Value;
+			Assert.InRange(double.Parse(notesBottom, CultureInfo.InvariantCulture), 0, TableTop(pdf));
 		}
 	}
 

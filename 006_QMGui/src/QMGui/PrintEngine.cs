@@ -14,6 +14,7 @@ namespace QMGui
 	public class PrintEngine : IPrintEngine
 	{
 		private Control m_LayoutPanel = null;
+		private bool m_InPoints = false;
 
 		public void Initialize(Control layoutPanel)
 		{
@@ -28,6 +29,18 @@ namespace QMGui
 
 		public void Print(ref Graphics graphics, int left, int top, int right, int bottom)
 		{
+			// The layout is in 1/100 inch. A device whose pixels are that unit (the host's print
+			// object's page) takes it as it is; a printer is drawn on in points, with fonts sized
+			// in them, the unit in which its text, images and shapes meet (under Mono a printer's
+			// Graphics places and sizes text in points whatever its page unit).
+			GraphicsState pageState = graphics.Save();
+			float scale = 1;
+			m_InPoints = graphics.DpiX != 100;
+			if (m_InPoints)
+			{
+				graphics.PageUnit = GraphicsUnit.Point;
+				scale = 72f / 100f;
+			}
 			// The first control of the collection is the top-most, so it is drawn last.
 			for (int i = m_LayoutPanel.Controls.Count - 1; i >= 0; i--)
 			{
@@ -36,7 +49,8 @@ namespace QMGui
 				{
 					continue;
 				}
-				Rectangle bounds = new Rectangle(left + control.Left, top + control.Top, control.Width, control.Height);
+				RectangleF bounds = new RectangleF((left + control.Left) * scale, (top + control.Top) * scale,
+					control.Width * scale, control.Height * scale);
 				if (control is VLbl)
 				{
 					GraphicsState state = graphics.Save();
@@ -76,20 +90,21 @@ namespace QMGui
 					}
 				}
 			}
+			graphics.Restore(pageState);
 		}
 
-		private static void DrawText(Graphics graphics, string text, Font font, Color color, RectangleF bounds, StringFormat format)
+		private void DrawText(Graphics graphics, string text, Font font, Color color, RectangleF bounds, StringFormat format)
 		{
 			if (text == null || text.Length == 0)
 			{
 				return;
 			}
-			// Text is not clipped to its box: Mono's printer Graphics places text off its box
-			// (scaled from the page's corner by 100/72), and clipping would drop it.
+			// A text larger than its box is drawn whole, not cut at the box's edge.
 			format.FormatFlags |= StringFormatFlags.NoClip;
+			using (Font pageFont = m_InPoints ? new Font(font.FontFamily, font.SizeInPoints, font.Style, GraphicsUnit.World) : (Font)font.Clone())
 			using (Brush brush = new SolidBrush(color))
 			{
-				graphics.DrawString(text, font, brush, bounds, format);
+				graphics.DrawString(text, pageFont, brush, bounds, format);
 			}
 		}
 
