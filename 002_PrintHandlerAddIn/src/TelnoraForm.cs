@@ -5,8 +5,9 @@ namespace PrintHandlerAddIn
 {
 	/// <summary>
 	/// The print layout of a questionnaire record: a heading, the client's and the user's details
-	/// from the module server, and general fields of the answers. Its texts are PrintHandler
-	/// markers, filled in before the layout is printed.
+	/// from the module server, general fields of the answers, the answer scale and one row per
+	/// question with the letter chosen in each condition. Its texts are PrintHandler markers,
+	/// filled in before the layout is printed; without a record the answer cells stay blank.
 	/// </summary>
 	public class TelnoraForm : System.Windows.Forms.Form
 	{
@@ -25,14 +26,65 @@ namespace PrintHandlerAddIn
 		private System.Windows.Forms.Label labelNotes;
 		private System.Windows.Forms.TextBox textNotes;
 
+		// The questions of the sample definition, each answered without (1) and with (2) a hearing aid.
+		private const int QuestionCount = 24;
+		private const string Letters = "ABCDEFG";
+
 		public TelnoraForm()
 		{
 			InitializeComponent();
+			AddAnswerRows();
 		}
 
 		public Panel LayoutPanel
 		{
 			get { return layoutPanel; }
+		}
+
+		/// <summary>
+		/// Adds the answer scale, the column heads and a row per question: its number, its text and
+		/// a cell per condition showing the letter of the answer given.
+		/// </summary>
+		private void AddAnswerRows()
+		{
+			Font font = new Font("Arial", 10F);
+			Font bold = new Font("Arial", 10F, FontStyle.Bold);
+			Font small = new Font("Arial", 9F);
+			this.layoutPanel.SuspendLayout();
+			AddLabel("replace~TextString47", 0, 256, 750, 20, bold);
+			for (int i = 0; i < Letters.Length; i++)
+			{
+				AddLabel("replace~TextString" + (40 + i), (i % 4) * 188, 280 + (i / 4) * 20, 188, 20, font);
+			}
+			AddLabel("replace~TextString30", 560, 320, 95, 65, bold);
+			AddLabel("replace~TextString31", 655, 320, 95, 65, bold);
+			for (int question = 1; question <= QuestionCount; question++)
+			{
+				int y = 385 + (question - 1) * 30;
+				AddLabel(question + ".", 0, y, 30, 30, font);
+				AddLabel("replace~TextString" + question, 30, y, 530, 30, small);
+				for (int condition = 1; condition <= 2; condition++)
+				{
+					string marker = "replaceValue";
+					foreach (char letter in Letters)
+					{
+						marker += "~//Answer[@Id='Q" + question + ".A" + condition + "." + letter + "']~" + letter;
+					}
+					AddLabel(marker, 465 + condition * 95, y, 95, 30, bold).TextAlign = ContentAlignment.TopCenter;
+				}
+			}
+			this.layoutPanel.ResumeLayout(false);
+		}
+
+		private Label AddLabel(string text, int x, int y, int width, int height, Font font)
+		{
+			Label label = new Label();
+			label.Font = font;
+			label.Location = new Point(x, y);
+			label.Size = new Size(width, height);
+			label.Text = text;
+			this.layoutPanel.Controls.Add(label);
+			return label;
 		}
 
 		private void InitializeComponent()
@@ -181,11 +233,11 @@ namespace PrintHandlerAddIn
 			this.layoutPanel.Controls.Add(this.textNotes);
 			this.layoutPanel.Location = new System.Drawing.Point(0, 0);
 			this.layoutPanel.Name = "layoutPanel";
-			this.layoutPanel.Size = new System.Drawing.Size(750, 1000);
+			this.layoutPanel.Size = new System.Drawing.Size(750, 1110);
 			// 
 			// TelnoraForm
 			// 
-			this.ClientSize = new System.Drawing.Size(750, 1000);
+			this.ClientSize = new System.Drawing.Size(750, 1110);
 			this.Controls.Add(this.layoutPanel);
 			this.Name = "TelnoraForm";
 			this.layoutPanel.ResumeLayout(false);

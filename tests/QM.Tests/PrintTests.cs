@@ -73,13 +73,24 @@ public class PrintTests
 		{
 			host.Start();
 			string record = Text(Print(host, 32813));
-			foreach (string value in new[] { "Client name", "Erik Lindqvist", "12 Mar 1946", "C-100234", "Dr. Anna Berg", "14 May 2024", "Second visit, new aid" })
+			foreach (string value in new[] { "Client name", "Erik Lindqvist", "12 Mar 1946", "C-100234", "Dr. Anna Berg", "14 May 2024", "Second visit, new aid", "At a busy street market" })
 				Assert.Contains(value, record);
+			// Each question's row shows the letters of its answers without and with the aid, in
+			// reading order.
+			string data = Regex.Match(File.ReadAllText(host.SessionFile), "<Action Id=\"2\".*?</Action>", RegexOptions.Singleline).Value;
+			string answers = "";
+			for (int question = 1; question <= 24; question++)
+				foreach (string condition in new[] { "A1", "A2" })
+					answers += Regex.Match(data, "Answer Id=\"Q" + question + "\\." + condition + "\\.([A-G])\"").Groups[1].Value;
+			Assert.Equal(48, answers.Length);
+			Assert.Equal(answers, string.Concat(Regex.Matches(record, "^[A-G]$", RegexOptions.Multiline).Cast<Match>().Select(m => m.Value)));
 
 			string empty = Text(Print(host, 32805));
 			Assert.Contains("Client name", empty);
+			Assert.Contains("At a busy street market", empty);
 			Assert.DoesNotContain("14 May 2024", empty);
 			Assert.DoesNotContain("Second visit", empty);
+			Assert.DoesNotMatch("(?m)^[A-G]$", empty);
 		}
 	}
 
