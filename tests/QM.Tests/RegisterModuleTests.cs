@@ -68,9 +68,9 @@ public class RegisterModuleTests : IDisposable
 		ProcessStartInfo info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
 		using (Process process = Process.Start(info))
 		{
-			string output = process.StandardOutput.ReadToEnd();
-			process.WaitForExit();
-			return output;
+			System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+			Assert.True(process.WaitForExit(30000));
+			return output.Result;
 		}
 	}
 
