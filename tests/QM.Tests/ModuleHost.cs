@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -182,6 +183,18 @@ public class ModuleHost : IDisposable
 			if (inner != null) return inner;
 		}
 		return null;
+	}
+
+	/// <summary>Runs a command-line tool (xdotool, pdftotext, pdftoppm) and returns what it prints.</summary>
+	public static string Tool(string file, string arguments)
+	{
+		ProcessStartInfo info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+		using (Process process = Process.Start(info))
+		{
+			System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+			Xunit.Assert.True(process.WaitForExit(30000));
+			return output.Result;
+		}
 	}
 
 	/// <summary>The number of dark pixels of a page in an area.</summary>

@@ -1,11 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using QMGui;
 using Xunit;
@@ -31,18 +29,9 @@ public class PrintTests
 		return pdf;
 	}
 
-	/// <summary>Runs a poppler tool (pdftotext, pdftoppm) and returns what it prints.</summary>
-	static string Run(string tool, string arguments)
-	{
-		Process process = Process.Start(new ProcessStartInfo(tool, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
-		Task<string> output = process.StandardOutput.ReadToEndAsync();
-		Assert.True(process.WaitForExit(30000));
-		return output.Result;
-	}
-
 	static string Text(string pdf, string options = "")
 	{
-		return Run("pdftotext", options + " \"" + pdf + "\" -");
+		return ModuleHost.Tool("pdftotext", options + " \"" + pdf + "\" -");
 	}
 
 	/// <summary>
@@ -52,7 +41,7 @@ public class PrintTests
 	static int TableTop(string pdf)
 	{
 		string image = Path.Combine(Path.GetTempPath(), "qm-page-" + Guid.NewGuid());
-		Run("pdftoppm", "-r 72 -png -f 1 -l 1 \"" + pdf + "\" \"" + image + "\"");
+		ModuleHost.Tool("pdftoppm", "-r 72 -png -f 1 -l 1 \"" + pdf + "\" \"" + image + "\"");
 		try
 		{
 			using (Bitmap page = new Bitmap(image + "-1.png"))

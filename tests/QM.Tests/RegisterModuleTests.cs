@@ -63,20 +63,9 @@ public class RegisterModuleTests : IDisposable
 		return (XmlElement)document.SelectSingleNode("Modules/Module[@ManufacturerID='1' and @LocalID='13']");
 	}
 
-	static string Tool(string file, string arguments)
-	{
-		ProcessStartInfo info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-		using (Process process = Process.Start(info))
-		{
-			System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
-			Assert.True(process.WaitForExit(30000));
-			return output.Result;
-		}
-	}
-
 	static string[] OkButtons()
 	{
-		return Tool("xdotool", "search --onlyvisible --name ^OK$").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+		return ModuleHost.Tool("xdotool", "search --onlyvisible --name ^OK$").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 	}
 
 	[Fact]
@@ -132,7 +121,7 @@ public class RegisterModuleTests : IDisposable
 				box = OkButtons().Except(before).FirstOrDefault();
 			}
 			Assert.NotNull(box);
-			Tool("xdotool", "key --window " + box + " Return");
+			ModuleHost.Tool("xdotool", "key --window " + box + " Return");
 			Assert.True(process.WaitForExit(60000));
 			Assert.Equal(Status(-4), process.ExitCode);
 		}
