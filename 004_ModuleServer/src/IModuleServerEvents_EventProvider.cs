@@ -112,7 +112,7 @@ namespace ModuleServer {
             try {
                 // The count is read once before the loop. This holds only because the loop exits
                 // right after RemoveAt, before the shortened list is indexed again.
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 // The scan is linear. If no helper matches, the list and the connection are left
                 // unchanged.
                 for (int i = 0; (i < count); i = (i + 1)) {
@@ -179,7 +179,7 @@ namespace ModuleServer {
         public void remove_UnBoundActionAdded(IModuleServerEvents_UnBoundActionAddedEventHandler Old_UnBoundActionAddedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     // Only helpers holding an equal UnBoundActionAdded delegate match. The first
@@ -236,7 +236,7 @@ namespace ModuleServer {
         public void remove_UnBoundActionPurged(IModuleServerEvents_UnBoundActionPurgedEventHandler Old_UnBoundActionPurgedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_UnBoundActionPurgedDelegate != null) 
@@ -291,7 +291,7 @@ namespace ModuleServer {
         public void remove_UnBoundActionRestored(IModuleServerEvents_UnBoundActionRestoredEventHandler Old_UnBoundActionRestoredDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_UnBoundActionRestoredDelegate != null) 
@@ -346,7 +346,7 @@ namespace ModuleServer {
         public void remove_UnBoundActionRemoved(IModuleServerEvents_UnBoundActionRemovedEventHandler Old_UnBoundActionRemovedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_UnBoundActionRemovedDelegate != null) 
@@ -401,7 +401,7 @@ namespace ModuleServer {
         public void remove_SafeToClose(IModuleServerEvents_SafeToCloseEventHandler Old_SafeToCloseDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     // Equals compares target and method. Passing a new delegate built from the
@@ -457,7 +457,7 @@ namespace ModuleServer {
         public void remove_ProductPurged(IModuleServerEvents_ProductPurgedEventHandler Old_ProductPurgedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ProductPurgedDelegate != null) 
@@ -512,7 +512,7 @@ namespace ModuleServer {
         public void remove_ProductRemoved(IModuleServerEvents_ProductRemovedEventHandler Old_ProductRemovedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ProductRemovedDelegate != null) 
@@ -566,7 +566,7 @@ namespace ModuleServer {
         public void remove_ProductRestored(IModuleServerEvents_ProductRestoredEventHandler Old_ProductRestoredDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ProductRestoredDelegate != null) 
@@ -621,7 +621,7 @@ namespace ModuleServer {
         public void remove_ProductUpdated(IModuleServerEvents_ProductUpdatedEventHandler Old_ProductUpdatedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     // A delegate subscribed twice matches twice. Each call removes one copy, the
@@ -677,7 +677,7 @@ namespace ModuleServer {
         public void remove_ProductAdded(IModuleServerEvents_ProductAddedEventHandler Old_ProductAddedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ProductAddedDelegate != null) 
@@ -732,7 +732,7 @@ namespace ModuleServer {
         public void remove_ProductFilterChanged(IModuleServerEvents_ProductFilterChangedEventHandler Old_ProductFilterChangedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ProductFilterChangedDelegate != null) 
@@ -787,7 +787,7 @@ namespace ModuleServer {
         public void remove_ClientUpdated(IModuleServerEvents_ClientUpdatedEventHandler Old_ClientUpdatedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ClientUpdatedDelegate != null) 
@@ -842,7 +842,7 @@ namespace ModuleServer {
         public void remove_UserUpdated(IModuleServerEvents_UserUpdatedEventHandler Old_UserUpdatedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_UserUpdatedDelegate != null) 
@@ -896,7 +896,7 @@ namespace ModuleServer {
         public void remove_LanguageChanged(IModuleServerEvents_LanguageChangedEventHandler Old_LanguageChangedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_LanguageChangedDelegate != null) 
@@ -951,7 +951,7 @@ namespace ModuleServer {
         public void remove_Close(IModuleServerEvents_CloseEventHandler Old_CloseDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_CloseDelegate != null) 
@@ -1004,7 +1004,7 @@ namespace ModuleServer {
         public void remove_SessionRemoved(IModuleServerEvents_SessionRemovedEventHandler Old_SessionRemovedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_SessionRemovedDelegate != null) 
@@ -1059,7 +1059,7 @@ namespace ModuleServer {
         public void remove_ActionUpdated(IModuleServerEvents_ActionUpdatedEventHandler Old_ActionUpdatedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ActionUpdatedDelegate != null) 
@@ -1112,7 +1112,7 @@ namespace ModuleServer {
         public void remove_ActionRestored(IModuleServerEvents_ActionRestoredEventHandler Old_ActionRestoredDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ActionRestoredDelegate != null) 
@@ -1167,7 +1167,7 @@ namespace ModuleServer {
         public void remove_ActionRemoved(IModuleServerEvents_ActionRemovedEventHandler Old_ActionRemovedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ActionRemovedDelegate != null) 
@@ -1221,7 +1221,7 @@ namespace ModuleServer {
         public void remove_ActionAdded(IModuleServerEvents_ActionAddedEventHandler Old_ActionAddedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ActionAddedDelegate != null) 
@@ -1276,7 +1276,7 @@ namespace ModuleServer {
         public void remove_SessionAdded(IModuleServerEvents_SessionAddedEventHandler Old_SessionAddedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_SessionAddedDelegate != null) 
@@ -1330,7 +1330,7 @@ namespace ModuleServer {
         public void remove_ModuleFilterChanged(IModuleServerEvents_ModuleFilterChangedEventHandler Old_ModuleFilterChangedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     if (((oSink.m_ModuleFilterChangedDelegate != null) 
@@ -1385,7 +1385,7 @@ namespace ModuleServer {
         public void remove_SessionFilterChanged(IModuleServerEvents_SessionFilterChangedEventHandler Old_SessionFilterChangedDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     IModuleServerEvents_SinkHelper oSink = ((IModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                     // Helpers for other events fail the null test and are passed over. The first

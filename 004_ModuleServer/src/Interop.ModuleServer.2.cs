@@ -125,11 +125,12 @@ namespace ModuleServer
                 // count is read once before the loop. This is sound only because the loop returns
                 // right after its single RemoveAt, so the shrunken list is never indexed with the
                 // old bound.
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
-                // If the list is empty, no helper matches and the method only releases the lock. A
-                // handler that was never added is ignored the same way.
+                // If the list is empty or not made yet (before the first add_, after the last
+                // remove_), no helper matches and the method only releases the lock. A handler that
+                // was never added is ignored the same way.
                 if ((index < count))
                 {
                     do 
@@ -218,7 +219,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -288,7 +289,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -359,7 +360,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -429,7 +430,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -498,7 +499,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -567,7 +568,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -636,7 +637,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -705,7 +706,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -773,7 +774,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -841,7 +842,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -909,7 +910,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -978,7 +979,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1046,7 +1047,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1116,7 +1117,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1184,7 +1185,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1252,7 +1253,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1320,7 +1321,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1388,7 +1389,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1457,7 +1458,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1525,7 +1526,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1593,7 +1594,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1661,7 +1662,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1729,7 +1730,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1797,7 +1798,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1865,7 +1866,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -1933,7 +1934,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2001,7 +2002,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2069,7 +2070,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2137,7 +2138,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2205,7 +2206,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2273,7 +2274,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2341,7 +2342,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2409,7 +2410,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2477,7 +2478,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2545,7 +2546,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2613,7 +2614,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2681,7 +2682,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2750,7 +2751,7 @@ namespace ModuleServer
             try
             {
                 DModuleServerEvents_SinkHelper sinkHelper;
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int pdwCookie;
                 int index = 0;
                 if ((index < count))
@@ -2799,11 +2800,29 @@ namespace ModuleServer
         }
         
         /// <summary>
-        /// Dispose only suppresses finalization. It does not unadvise any sink or release the
-        /// connection point; subscriptions end only through the remove_ methods.
+        /// Unadvises every sink still advised and releases the connection point, which leaves the
+        /// provider as it was before the first add_.
         /// </summary>
         public void Dispose()
         {
+            global::System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    foreach (DModuleServerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    global::System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                global::System.Threading.Monitor.Exit(this);
+            }
             global::System.GC.SuppressFinalize(this);
         }
     }
