@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -243,23 +244,33 @@ public class ModuleTests
 	}
 
 	[Fact]
-	public void ADefinitionWhoseFilesChangedIsLeftOutWithAWarning()
+	public void DefinitionsWithChangedFilesOrNoCodeAreLeftOutWithAWarningAndACopiedOneLoadsOnce()
 	{
 		using (ModuleHost host = new ModuleHost())
 		{
 			string definitions = Path.Combine(Path.GetTempPath(), "qm-definitions-" + Guid.NewGuid());
-			CopyFolder(Path.Combine(ModuleHost.InstallDir, "../../QuestionnaireDefinitions/APHAB"), Path.Combine(definitions, "APHAB"));
-			CopyFolder(Path.Combine(ModuleHost.InstallDir, "../../QuestionnaireDefinitions/APHAB"), Path.Combine(definitions, "Changed"));
-			string changed = Path.Combine(definitions, "Changed", "Configuration.xml");
-			File.WriteAllText(changed, File.ReadAllText(changed).Replace("APHAB.A", "CHANGED.A").Replace("\"APHAB\"", "\"Changed\""));
+			foreach (string folder in new[] { "APHAB", "Changed", "NoCode", "Copy" })
+				CopyFolder(Path.Combine(ModuleHost.InstallDir, "../../QuestionnaireDefinitions/APHAB"), Path.Combine(definitions, folder));
+			foreach (string folder in new[] { "Changed", "NoCode" })
+			{
+				string changed = Path.Combine(definitions, folder, "Configuration.xml");
+				File.WriteAllText(changed, File.ReadAllText(changed).Replace("APHAB.A", folder + ".A").Replace("\"APHAB\"", "\"" + folder + "\""));
+			}
+			File.Delete(Path.Combine(definitions, "NoCode", MD5Questionnaire.MD5FileName));
 			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PRIVEVEX\NOAH Questionnaire"))
 				key.SetValue("QuestionnaireDefDir", definitions);
 
-			ModuleHost.Answered warning = ModuleHost.Answer("MessageBoxForm", (f, t) => DialogResult.OK);
+			ModuleHost.Answered second = null;
+			ModuleHost.Answered first = ModuleHost.Answer("MessageBoxForm", (f, t) =>
+			{
+				second = ModuleHost.Answer("MessageBoxForm", (f2, t2) => DialogResult.OK);
+				return DialogResult.OK;
+			});
 			QuestionnaireControl.LoadQuestionnaireList();
 			Directory.Delete(definitions, true);
 
-			Assert.Equal("The files of a questionnaire have been modified, so it is not available.\n\nReinstall the questionnaire. (Changed)", warning.Text);
+			string warning = "The files of a questionnaire have been modified, so it is not available.\n\nReinstall the questionnaire. ";
+			Assert.Equal(new[] { warning + "(Changed)", warning + "(NoCode)" }, new[] { first.Text, second.Text }.OrderBy(t => t));
 			Assert.NotNull(QuestionnaireControl.GetQuestionnaireTypes.GetValueFromKey("APHAB.A"));
 			Assert.Single(QuestionnaireControl.GetQuestionnaireTypes);
 		}

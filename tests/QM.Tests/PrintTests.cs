@@ -99,26 +99,51 @@ public class PrintTests
 		}
 	}
 
+	/// <summary>
+	/// A copy of the installed definitions beside the install (the definition's library paths are
+	/// relative), its configuration changed and its code computed anew, made the module's.
+	/// </summary>
+	static string Definitions(Func<string, string> change)
+	{
+		string definitions = Path.Combine(ModuleHost.InstallDir, "..", "..", "QuestionnaireDefinitions-" + Guid.NewGuid());
+		string home = Path.Combine(definitions, "APHAB");
+		Directory.CreateDirectory(home);
+		foreach (string file in Directory.GetFiles(Path.Combine(ModuleHost.InstallDir, "../../QuestionnaireDefinitions/APHAB")))
+			File.Copy(file, Path.Combine(home, Path.GetFileName(file)));
+		string configuration = Path.Combine(home, "Configuration.xml");
+		File.WriteAllText(configuration, change(File.ReadAllText(configuration)));
+		MD5Questionnaire md5 = new MD5Questionnaire();
+		md5.CalcMD5(home);
+		File.WriteAllText(Path.Combine(home, MD5Questionnaire.MD5FileName), md5.GetCode + "\n");
+		using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PRIVEVEX\NOAH Questionnaire"))
+			key.SetValue("QuestionnaireDefDir", definitions);
+		return definitions;
+	}
+
+	[Fact]
+	public void TheToolbarsPrintOnAnAddInTabPastOneThatPrintsNothingPrintsThatTab()
+	{
+		using (ModuleHost host = new ModuleHost())
+		{
+			string definitions = Definitions(c => c.Replace("value=\"APHAB Analysis\"", "value=\"ACME Notes,APHAB Analysis\"")
+				.Replace("</configuration>", "<section name=\"ACME Notes\"><setting name=\"Path\" value=\"..\\..\\Modules\\QM\\QM.Tests.dll\"/></section></configuration>"));
+			host.Start();
+			TabControl tabs = (TabControl)ModuleHost.Field(host.Control, "tabControl");
+			Assert.Equal(new[] { "Notes", "APHAB Analysis" }, new[] { tabs.TabPages[1].Text, tabs.TabPages[2].Text });
+			tabs.SelectedIndex = 2;
+			string printed = Text(Print(host, 32804));
+			Directory.Delete(definitions, true);
+			Assert.Contains("Norms: 2005 (WDRC)", printed);
+		}
+	}
+
 	[Fact]
 	public void AMissingPrintHandlerEndsInTheCodesMessages()
 	{
 		using (ModuleHost host = new ModuleHost())
 		{
-			// A copy of the installed definitions beside the install (the definition's library paths
-			// are relative), whose questionnaire print handler is missing.
-			string definitions = Path.Combine(ModuleHost.InstallDir, "..", "..", "QuestionnaireDefinitions-" + Guid.NewGuid());
-			string home = Path.Combine(definitions, "APHAB");
-			Directory.CreateDirectory(home);
-			foreach (string file in Directory.GetFiles(Path.Combine(ModuleHost.InstallDir, "../../QuestionnaireDefinitions/APHAB")))
-				File.Copy(file, Path.Combine(home, Path.GetFileName(file)));
-			string configuration = Path.Combine(home, "Configuration.xml");
-			File.WriteAllText(configuration, File.ReadAllText(configuration).Replace("PrintHandlerAddIn.dll", "Missing.dll"));
-			MD5Questionnaire md5 = new MD5Questionnaire();
-			md5.CalcMD5(home);
-			File.WriteAllText(Path.Combine(home, MD5Questionnaire.MD5FileName), md5.GetCode + "\n");
-			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PRIVEVEX\NOAH Questionnaire"))
-				key.SetValue("QuestionnaireDefDir", definitions);
-
+			// The questionnaire print handler is missing.
+			string definitions = Definitions(c => c.Replace("PrintHandlerAddIn.dll", "Missing.dll"));
 			host.Start();
 			ModuleHost.Answered notAvailable = ModuleHost.Answer("MessageBoxForm", (f, t) => DialogResult.OK);
 			ModuleHost.Answered error = ModuleHost.Answer("ErrorMessageForm", (f, t) => DialogResult.OK);
@@ -128,4 +153,18 @@ public class PrintTests
 			Assert.Contains("The questionnaire could not be printed.", error.Text);
 		}
 	}
+}
+
+/// <summary>An add-in tab that prints nothing (an IQuestionnaireAddIn alone), loaded from this assembly.</summary>
+public class NotesAddIn : UserControl, IQuestionnaireAddIn
+{
+	public NotesAddIn(int culture) { }
+	public string AddInName { get { return "Notes"; } }
+	public bool NeedQuestionnaireData { get { return false; } }
+	public bool CanGenerateData { get { return false; } }
+	public string QuestionnaireData { get; set; }
+	public void UpdateData() { }
+	public string GeneratedData { get { return null; } }
+	public ModuleServer.ModuleServerClass NoahModuleServer { get; set; }
+	public void SetDictionary(System.Collections.SortedList dictionary) { }
 }

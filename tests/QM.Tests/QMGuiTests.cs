@@ -44,6 +44,7 @@ public class QuestionnaireDateTests
 		Assert.Equal("05 Mar 2001", DateIn("dd mmm yyyy").ConstructDate(5, 3, 2001));
 		Assert.Equal("5.3.01", DateIn("d.m.yy").ConstructDate(5, 3, 2001));
 		Assert.Equal("12/11/2010", DateIn("dd/mm/yyyy").ConstructDate(12, 11, 2010));
+		Assert.Equal("5 Mar 2001", DateIn("d mmmm yyyy").ConstructDate(5, 3, 2001));
 	}
 
 	[Fact]

@@ -19,18 +19,18 @@ namespace QMGui
       set
       {
         // Mono has no fusion context: there the domain's own setup object holds the application base.
-        if (AppDomain.CurrentDomain.GetType().GetMethod("GetFusionContext",
+        if (_ad.GetType().GetMethod("GetFusionContext",
           BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
         {
           AppDomainSetup setup = (AppDomainSetup)GetInstanceProperty(
-            AppDomain.CurrentDomain, "SetupInformationNoCopy");
+            _ad, "SetupInformationNoCopy");
           SetInstanceProperty(setup, "ApplicationBase", value);
           return;
         }
 
         // Use reflection to call a non-public method of AppDomain class.
         IntPtr pFusionSettings = (IntPtr)CallInstanceMethod(
-          AppDomain.CurrentDomain, "GetFusionContext", new object[] { });
+          _ad, "GetFusionContext", new object[] { });
         // The key passed to UpdateContextProperty is read through reflection and is not written
         // out as a literal.
         object keyString = GetStaticProperty(
@@ -38,9 +38,9 @@ namespace QMGui
         CallStaticMethod(typeof(AppDomainSetup), "UpdateContextProperty",
           new object[] { pFusionSettings, keyString, value });
 
-        // Additionally set the property on the current AppDomain's setup object.
+        // Additionally set the property on the domain's setup object.
         AppDomainSetup ads = (AppDomainSetup)ReadInstanceField(
-          AppDomain.CurrentDomain, "_FusionStore");
+          _ad, "_FusionStore");
         SetInstanceProperty(ads, "ApplicationBase", value);
         // The backing field is written directly as well as through the property setter.
         WriteInstanceField(ads, "_AppBase", value);

@@ -34,8 +34,8 @@ namespace QMGui
         // Retrieve ordered string list from config file
         string addInList = GetConfigValue("AddInList","List");
         // A missing List setting gives an empty string, and Split then yields one empty name, so
-        // the result holds one entry keyed "". Names are not trimmed, so "A, B" yields the key "
-        // B".
+        // the result holds one entry keyed "" (the tabs skip it). Names are not trimmed, so "A, B"
+        // yields the key " B". A name listed twice is kept once.
         string[] listArray = addInList.Split(',');
         
         SortedList addInDictionary = new SortedList();
@@ -47,7 +47,7 @@ namespace QMGui
           addInDefinition.Path = GetConfigValue(listArray[index],"Path");
 
           // Add to SortedList
-          addInDictionary.Add(listArray[index],addInDefinition);
+          addInDictionary[listArray[index]] = addInDefinition;
         }
 
         return addInDictionary;

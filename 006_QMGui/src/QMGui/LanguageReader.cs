@@ -39,15 +39,21 @@ namespace QMGui
 			{
 		
 				m_StreamReader=new StreamReader(m_FileName,System.Text.Encoding.Default);
-				Initialize(m_StreamReader.ReadLine());
-				string[] item=null;
-				while((item=ReadLine())!=null)
+				try
 				{
-					// SortedList.Add throws on a duplicate key.
-					m_LanguageDictionary.Add(item[0],item[1]);
+					Initialize(m_StreamReader.ReadLine());
+					string[] item=null;
+					while((item=ReadLine())!=null)
+					{
+						// SortedList.Add throws on a duplicate key; the file is closed all the same.
+						m_LanguageDictionary.Add(item[0],item[1]);
+					}
 				}
-				m_StreamReader.Close();
-				m_StreamReader=null;
+				finally
+				{
+					m_StreamReader.Close();
+					m_StreamReader=null;
+				}
 			}
 			else
 				throw new System.IO.IOException("Language File not found!");

@@ -38,6 +38,7 @@ namespace QMGui
 			regKey = regKey.OpenSubKey(APP_REG_KEY);
 			if (regKey == null)
 				return false;
+			regKey.Close();
 			return true;
 		}
 

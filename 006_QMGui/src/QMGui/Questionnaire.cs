@@ -469,9 +469,10 @@ namespace QMGui
 					m_Action.DataType.Format = m_NumberOfQuestions;
 
 					// The data is filled in before the action is added to the session, so a failed
-					// update never leaves an empty action in the session.
+					// update never leaves an empty action in the session; the next save adds it anew.
 					if (!this.UpdateAction())
 					{
+						m_Action = null;
 						return false;
 					}
 
@@ -480,6 +481,7 @@ namespace QMGui
 			} 
 			catch (System.Runtime.InteropServices.COMException ce)
 			{
+				m_Action = null;
 				QuestionnaireControl.ErrorMessage().ReportError ("strErrorAddQuestionnaireData", "strReEnterChanges", ce);
 				return false;
 			}
@@ -1033,6 +1035,9 @@ namespace QMGui
 
 		private void AddElementToQuestionaire(Schemas.Questionnaire questionnaire, object attrID, object attrValue)
 		{
+			// An element without an id (a selected option, say) holds no answer to keep.
+			if (attrID == null || attrID.ToString().Length == 0)
+				return;
 			String questionId = attrID.ToString();
 			String[] keys = attrID.ToString().Split('.');               
 			// The first character of the element id selects the section: 'Q' for question answers
@@ -1749,9 +1754,8 @@ namespace QMGui
 	                {
                         IHTMLScriptElement script = (IHTMLScriptElement) element;
                         String scriptCode = script.text;
-                        // A match at index 0 is not counted, so the function text must not start
-                        // at the very beginning of the script block.
-                        if(scriptCode.IndexOf("function "+javascriptFunctionName) > 0) 
+                        // The function text may start at the very beginning of the script block.
+                        if(scriptCode.IndexOf("function "+javascriptFunctionName) >= 0) 
                         {
 						    IHTMLWindow2 win = doc.parentWindow;
 						    if(win != null)

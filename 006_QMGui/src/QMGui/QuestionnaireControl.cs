@@ -157,7 +157,11 @@ namespace QMGui
 			{
 				// Removing index 1 repeatedly keeps the questionnaire page at index 0 and leaves
 				// the count at 1.
-				tabControl.TabPages.Remove(tabControl.TabPages[1]);
+				TabPage oldPage = tabControl.TabPages[1];
+				tabControl.TabPages.Remove(oldPage);
+				// The removed page and its add-in are disposed now, not when the module exits.
+				tabPageArray.Remove(oldPage);
+				oldPage.Dispose();
 			}
 
 			// loop through all defined Addins.
@@ -201,12 +205,11 @@ namespace QMGui
 							}
 						}
 
-						// if the addin is no good for some reason, exit quietly.
+						// if the addin is no good for some reason, skip it quietly.
 						if (theAddIn == null)
 						{
-							// This returns rather than continues, so later add-ins are not loaded
-							// and ChangePrintMenu is not called.
-							return;
+							// Later add-ins are still loaded and ChangePrintMenu is still called.
+							continue;
 						}
 
 
@@ -663,7 +666,8 @@ namespace QMGui
 					for(i = 0; i < tabControl.TabCount; i++)
 					{
 						thePage = tabControl.TabPages[i];
-						foreach (Control item in thePage.Controls)
+						// A copy: disposing a control takes it out of the page's collection.
+						foreach (Control item in new ArrayList(thePage.Controls))
 						{					
 							if (item != null)
 								item.Dispose();
@@ -788,9 +792,8 @@ namespace QMGui
 					}
 					case (32804):
 					{
-						// GetPrintTabControl counts print add-in pages, not tabs. The selected tab
-						// index reaches the same page only while every earlier add-in tab holds a
-						// single print add-in.
+						// The selected tab's own add-in prints: GetPrintTabControl counts print
+						// add-in pages, not tabs.
 						if (tabControl.SelectedIndex == 0)
 						{
 							QuestionnairePrint questionnairePrint = new QuestionnairePrint(m_ActiveQuestionnaire.ExtractXml(), m_ActiveQuestionnaire.QuestionnaireCulture, m_ActiveQuestionnaire.TypeId);
@@ -798,14 +801,15 @@ namespace QMGui
 						}
 						else
 						{
-							IQuestionnaireAddIn addin = GetPrintTabControl(tabControl.SelectedIndex) as IQuestionnaireAddIn;
+							Control selectedAddIn = tabControl.SelectedTab.Controls[0];
+							IQuestionnaireAddIn addin = selectedAddIn as IQuestionnaireAddIn;
 							string xmldata = m_ActiveQuestionnaire.ExtractXml(true);					
 							addin.QuestionnaireData = xmldata;
 							addin.NoahModuleServer = theModuleServer;
 							addin.SetDictionary(GetLanguageReader());
 							addin.UpdateData();
 							
-							QuestionnairePrint questionnairePrint = new QuestionnairePrint(GetPrintTabControl(tabControl.SelectedIndex),xmldata, m_ActiveQuestionnaire.QuestionnaireCulture, m_ActiveQuestionnaire.TypeId);
+							QuestionnairePrint questionnairePrint = new QuestionnairePrint(selectedAddIn,xmldata, m_ActiveQuestionnaire.QuestionnaireCulture, m_ActiveQuestionnaire.TypeId);
 							questionnairePrint.PrintQuestionnaire(true);	
 						}
 						break;

@@ -94,13 +94,13 @@ namespace QMGui
 				language = language.Replace("mmm", "<o>");	// Jul
 				language = language.Replace("mm", "<n>");	// 07
 				language = language.Replace("m", "<m>");	// 7
-				// The full-name placeholder "<p>" is never substituted here, so a "mmmm" format
-				// keeps "<p>" in its output.
 				language = language.Replace("<m>",  Convert.ToString(month));
 				language = language.Replace("<n>",  Convert.ToString(PadZero(month)));
 				// Month must be 1 to 12; month 0 or 13 throws IndexOutOfRangeException, and a
 				// missing translation gives a null that Replace treats as empty.
 				language = language.Replace("<o>",  month2string[month-1]);
+				// The language file has one name a month, so the full-name token gets it too.
+				language = language.Replace("<p>",  month2string[month-1]);
 
 				// "yyyy" must go before "yy", otherwise 2001 would turn into "0101".
 				language = language.Replace("yyyy", ""+year);	// 2001

@@ -49,9 +49,10 @@ namespace QMGui
 					// Make a check to see if the questionnaire files have been modified
 					if(IsMD5Correct(qd))
 					{
-						// SortedList.Add throws ArgumentException if two folders declare the same
-						// TypeId, which stops all loading from this constructor.
-						Add(qd.TypeId, qd);
+						// A TypeId that another folder (a copied one, say) declared first keeps that
+						// folder's definition.
+						if(!ContainsKey(qd.TypeId))
+							Add(qd.TypeId, qd);
 					}
 					else
 					{
@@ -79,15 +80,15 @@ namespace QMGui
 			string questionnaireDir = String.Format(null, "{0}\\{1}", 
 				new object[]{QuestionnaireControl.GetModulePreferences.QuestionnaireDefDir, qd.HomeDirectory});
 
-			// Fetch the md5 code from file
-			FileStream fs = new FileStream(questionnaireDir + "\\questionnaire.info", FileMode.Open, FileAccess.Read);
-			StreamReader sr = new StreamReader(fs);
-			// Only the first line of the info file holds the stored code.
-			string md5FromFile = sr.ReadLine();
-			sr.Close();
-			
 			try			
 			{
+				// Fetch the md5 code from file
+				FileStream fs = new FileStream(questionnaireDir + "\\questionnaire.info", FileMode.Open, FileAccess.Read);
+				StreamReader sr = new StreamReader(fs);
+				// Only the first line of the info file holds the stored code.
+				string md5FromFile = sr.ReadLine();
+				sr.Close();
+			
 				// Calc MD5 code for questionnaire
 				MD5Questionnaire md5 = new MD5Questionnaire();
 				md5.CalcMD5(questionnaireDir);
@@ -104,7 +105,8 @@ namespace QMGui
 			}
 			catch
 			{
-				// Any failure while calculating the code counts as a modified questionnaire.
+				// Any failure while reading the stored code (no info file, say) or calculating
+				// the code counts as a modified questionnaire.
 				return false;
 			}
 		}

@@ -248,6 +248,7 @@ namespace QMGui
 					// Hämta om det finns flere sidor att skriva ut och sätt flaggan för om vi sedan 
 					// skall gå in i do - wile loopen eller ej
 					loopPrint = e.HasMorePages;
+					device.Dispose();
 				} 
 				while(loopPrint);
 			}
@@ -260,7 +261,7 @@ namespace QMGui
 			{
 				// Released on every path; if registration threw before the server was created,
 				// moduleServer may still be null here.
-				if(Marshal.IsComObject(moduleServer))
+				if(moduleServer != null && Marshal.IsComObject(moduleServer))
 					Marshal.ReleaseComObject(moduleServer);
 			}
 		}
