@@ -20,9 +20,9 @@ namespace PrintHandlerAddIn
             // Kept in a field so PrintPage can pass it by ref to PrintEngine.Print.
             paper = ev.Graphics;
 
-            // A fresh form is built for every printed page.
-            TelnoraForm zpeForm = new TelnoraForm();
-            PrintPage(zpeForm.LayoutPanel);
+            // A fresh form is built for every printed page, and disposed once it is printed.
+            using (TelnoraForm zpeForm = new TelnoraForm())
+                PrintPage(zpeForm.LayoutPanel);
         }
 
         /// <summary>

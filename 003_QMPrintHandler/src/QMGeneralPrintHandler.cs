@@ -13,12 +13,18 @@ namespace QMPrintHandler
     {
         public void Print(object pDispNoahPrint)
         {
-            QMGui.QuestionnairePrint qp = new QMGui.QuestionnairePrint();
-            qp.PrintFromSB(pDispNoahPrint);
-            // Releases the caller's COM reference only after PrintFromSB returns; the object must
-            // not be used afterwards. An exception in printing skips this release.
-            if (System.Runtime.InteropServices.Marshal.IsComObject(pDispNoahPrint))
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(pDispNoahPrint);
+            try
+            {
+                QMGui.QuestionnairePrint qp = new QMGui.QuestionnairePrint();
+                qp.PrintFromSB(pDispNoahPrint);
+            }
+            finally
+            {
+                // Releases the caller's COM reference once PrintFromSB returns or throws; the
+                // object must not be used afterwards.
+                if (System.Runtime.InteropServices.Marshal.IsComObject(pDispNoahPrint))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pDispNoahPrint);
+            }
         }
     }
 }

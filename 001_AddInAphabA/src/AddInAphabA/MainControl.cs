@@ -1056,8 +1056,9 @@ namespace AddInAphabA
 			this.theAphabAnalyzer.Analyze();
 			UpdateHeaderAndGraphText();
 			// Graphs are built with a fresh Graphics object because AxisChange needs one to
-			// measure text.
-			UpdateGraphs(CreateGraphics());
+			// measure text; it is disposed once they are built.
+			using (Graphics g = CreateGraphics())
+				UpdateGraphs(g);
 			this.Invalidate(true);
 		}
 		
@@ -1407,7 +1408,8 @@ namespace AddInAphabA
 			
 			// Graphs are rebuilt first, then the captions are updated for the current test mode.
 			// The same steps are repeated in each norm handler.
-			UpdateGraphs(this.CreateGraphics());
+			using (Graphics g = this.CreateGraphics())
+				UpdateGraphs(g);
 
 			if(string.Compare(QueryInformationXml(idHearingAid), "True", true) == 0) 
 			{
@@ -1428,7 +1430,8 @@ namespace AddInAphabA
 			SetButtonColor((System.Windows.Forms.Button)sender);
 			this.currentSelectedNorm = AphabAnalyzer.Norm.Young;
 			
-			UpdateGraphs(this.CreateGraphics());
+			using (Graphics g = this.CreateGraphics())
+				UpdateGraphs(g);
 
 			if(string.Compare(QueryInformationXml(idHearingAid), "True", true) == 0) 
 			{
@@ -1449,7 +1452,8 @@ namespace AddInAphabA
 			SetButtonColor((System.Windows.Forms.Button)sender);
 			this.currentSelectedNorm = AphabAnalyzer.Norm.Elderly;
 			
-			UpdateGraphs(this.CreateGraphics());
+			using (Graphics g = this.CreateGraphics())
+				UpdateGraphs(g);
 
 			if(string.Compare(QueryInformationXml(idHearingAid), "True", true) == 0) 
 			{
@@ -1470,7 +1474,8 @@ namespace AddInAphabA
 			SetButtonColor((System.Windows.Forms.Button)sender);
 			this.currentSelectedNorm = AphabAnalyzer.Norm.WDRC;
 			
-			UpdateGraphs(this.CreateGraphics());
+			using (Graphics g = this.CreateGraphics())
+				UpdateGraphs(g);
 
 			if(string.Compare(QueryInformationXml(idHearingAid), "True", true) == 0) 
 			{
