@@ -165,31 +165,27 @@ namespace RegisterModule
 				string strLocaleCmd="";
 
 				System.Diagnostics.Trace.WriteLine("RegisterQMModule cmd " + sCmdLine);
-				while (sCmdLine != "")
+				// Each argument is one switch with its value, as the caller quoted it, so a value
+				// may hold a "/" or a switch of its own (an uninstall command, say). An argument
+				// that starts no switch goes on with the value before it (a path with spaces).
+				System.Collections.ArrayList switches = new System.Collections.ArrayList();
+				foreach (string sArg in args)
 				{
-					// Parsing uses the raw process command line, not args, so quoting is not
-					// honored. The search starts at index 1 because after the first pass the
-					// string begins with the previous "/", which must be skipped.
-					int nStartPos = sCmdLine.IndexOf("/", 1);
-
-					if (nStartPos < 0)
-						break;
-					sCmdLine = sCmdLine.Substring(nStartPos);
+					if (sArg.StartsWith("/") || switches.Count == 0)
+						switches.Add(sArg);
+					else
+						switches[switches.Count - 1] = switches[switches.Count - 1] + " " + sArg;
+				}
+				foreach (string sArg in switches)
+				{
+					sCmdLine = sArg;
 					//get the switch for this argument
 					int nEnd = sCmdLine.IndexOf(':')+1;
 					string strSwitch = sCmdLine.Substring(0, nEnd);
 					strSwitch = strSwitch.Trim();
 
-					//get the position of next cmdline switch "/"
-					int nNextPos = sCmdLine.IndexOf('/',1);
-					if (nNextPos == -1)
-						nNextPos = sCmdLine.Length;
-					// nNextPos ends up on the last character of this switch's value. A "/" inside
-					// a value, such as a path, cuts the value short and is read as a new switch.
-					nNextPos--;
-
 					//get the cmd data
-					string strCmd = sCmdLine.Substring(nEnd, nNextPos - nEnd + 1);
+					string strCmd = sCmdLine.Substring(nEnd);
 					strCmd = strCmd.Trim();
 					System.Diagnostics.Trace.WriteLine("strSwitch "+ strSwitch + " strCmd "+ strCmd);
 					switch(strSwitch.ToLower())

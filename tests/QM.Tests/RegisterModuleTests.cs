@@ -15,8 +15,9 @@ using Xunit;
 public class RegisterModuleTests : IDisposable
 {
 	const string Clsid = "{A54D2EA5-09F8-43DE-BDF1-DFC943D8FAB4}";
-	// Mono splits a process's arguments as a shell does (a backslash escapes the next character).
-	const string Install = @"/i:install /ucmd:C:\\QM\\Uninstall.exe /icon:C:\\QM\\QM.ico";
+	// Mono splits a process's arguments as a shell does (a backslash escapes the next character). A quoted
+	// value may hold a switch; an unquoted one may hold spaces.
+	const string Install = @"/i:install ""/ucmd:C:\\QM\\RegisterModule.exe /i:uninstall"" /icon:C:\\Program Files\\QM\\QM.ico";
 	static readonly string InstallDir = Path.GetDirectoryName(typeof(RegisterModuleTests).Assembly.Location);
 	readonly string temp = Path.Combine(Path.GetTempPath(), "qm-register-" + Guid.NewGuid());
 	readonly string modules;
@@ -77,8 +78,8 @@ public class RegisterModuleTests : IDisposable
 		Assert.Equal(Clsid, module.GetAttribute("CLSID"));
 		ResourceManager strings = new ResourceManager("QMGui.StringTable", typeof(QMGui.QuestionnaireControl).Assembly);
 		Assert.Equal(strings.GetString("strQModule", new CultureInfo(1033)), module.GetAttribute("Name"));
-		Assert.Equal(@"C:\QM\Uninstall.exe", module.GetAttribute("UninstallCmd"));
-		Assert.Equal(@"C:\QM\QM.ico", module.GetAttribute("LogoDLLPath"));
+		Assert.Equal(@"C:\QM\RegisterModule.exe /i:uninstall", module.GetAttribute("UninstallCmd"));
+		Assert.Equal(@"C:\Program Files\QM\QM.ico", module.GetAttribute("LogoDLLPath"));
 		Assert.Equal("{8780E583-102F-4372-AC59-FC46E861A307}", module.GetAttribute("PrintHandler"));
 		foreach (string list in new[] { "CanMake", "CanShow" })
 		{
