@@ -127,13 +127,18 @@ public class PrintTests
 		{
 			string definitions = Definitions(c => c.Replace("value=\"APHAB Analysis\"", "value=\"ACME Notes,APHAB Analysis\"")
 				.Replace("</configuration>", "<section name=\"ACME Notes\"><setting name=\"Path\" value=\"..\\..\\Modules\\QM\\QM.Tests.dll\"/></section></configuration>"));
-			host.Start();
-			TabControl tabs = (TabControl)ModuleHost.Field(host.Control, "tabControl");
-			Assert.Equal(new[] { "Notes", "APHAB Analysis" }, new[] { tabs.TabPages[1].Text, tabs.TabPages[2].Text });
-			tabs.SelectedIndex = 2;
-			string printed = Text(Print(host, 32804));
-			Directory.Delete(definitions, true);
-			Assert.Contains("Norms: 2005 (WDRC)", printed);
+			try
+			{
+				host.Start();
+				TabControl tabs = (TabControl)ModuleHost.Field(host.Control, "tabControl");
+				Assert.Equal(new[] { "Notes", "APHAB Analysis" }, new[] { tabs.TabPages[1].Text, tabs.TabPages[2].Text });
+				tabs.SelectedIndex = 2;
+				Assert.Contains("Norms: 2005 (WDRC)", Text(Print(host, 32804)));
+			}
+			finally
+			{
+				Directory.Delete(definitions, true);
+			}
 		}
 	}
 
