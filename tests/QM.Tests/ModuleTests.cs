@@ -266,8 +266,14 @@ public class ModuleTests
 				second = ModuleHost.Answer("MessageBoxForm", (f2, t2) => DialogResult.OK);
 				return DialogResult.OK;
 			});
-			QuestionnaireControl.LoadQuestionnaireList();
-			Directory.Delete(definitions, true);
+			try
+			{
+				QuestionnaireControl.LoadQuestionnaireList();
+			}
+			finally
+			{
+				Directory.Delete(definitions, true);
+			}
 
 			string warning = "The files of a questionnaire have been modified, so it is not available.\n\nReinstall the questionnaire. ";
 			Assert.Equal(new[] { warning + "(Changed)", warning + "(NoCode)" }, new[] { first.Text, second.Text }.OrderBy(t => t));
