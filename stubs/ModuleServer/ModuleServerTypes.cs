@@ -1,5 +1,5 @@
 // Stand-in for the host's module server (Interop.ModuleServer): the types the project uses, with the full
-// names and member signatures 004_ModuleServer declares, as plain (non-COM) types.
+// names and member signatures that ModuleServer/ declares, as plain (non-COM) types.
 namespace ModuleServer
 {
     using System;
