@@ -209,7 +209,7 @@ namespace ModuleServer
         /// <summary>
         /// UnBoundActionUpdatedID イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionUpdatedID(int dwScreenID, int nViewIndex)
+        public void UnBoundActionUpdatedID(int ActionIndex, int ActionID)
         {
             // Every receiver method follows the same rule: if no handler is assigned, the
             // notification is dropped and the method simply returns, so the server never sees an
@@ -217,142 +217,142 @@ namespace ModuleServer
             // here and goes back to the COM caller as a failure result.
             if ((this.m_UnBoundActionUpdatedIDDelegate != null))
             {
-                // The ID form of the unbound action events passes a screen ID and a view index,
+                // The ID form of the unbound action events passes an action index and an action ID,
                 // while the plain form below passes a single index. The two forms are separate
                 // events with separate handler fields, so assigning one never receives the other.
-                this.m_UnBoundActionUpdatedIDDelegate(dwScreenID, nViewIndex);
+                this.m_UnBoundActionUpdatedIDDelegate(ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// UnBoundActionAddedID イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionAddedID(int dwScreenID, int nViewIndex)
+        public void UnBoundActionAddedID(int ActionIndex, int ActionID)
         {
             if ((this.m_UnBoundActionAddedIDDelegate != null))
             {
-                this.m_UnBoundActionAddedIDDelegate(dwScreenID, nViewIndex);
+                this.m_UnBoundActionAddedIDDelegate(ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// UnBoundActionPurgedID イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionPurgedID(int dwScreenID, int nViewIndex)
+        public void UnBoundActionPurgedID(int ActionIndex, int ActionID)
         {
             if ((this.m_UnBoundActionPurgedIDDelegate != null))
             {
-                this.m_UnBoundActionPurgedIDDelegate(dwScreenID, nViewIndex);
+                this.m_UnBoundActionPurgedIDDelegate(ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// UnBoundActionRestoredID イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionRestoredID(int dwScreenID, int nViewIndex)
+        public void UnBoundActionRestoredID(int ActionIndex, int ActionID)
         {
             if ((this.m_UnBoundActionRestoredIDDelegate != null))
             {
-                this.m_UnBoundActionRestoredIDDelegate(dwScreenID, nViewIndex);
+                this.m_UnBoundActionRestoredIDDelegate(ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// UnBoundActionRemovedID イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionRemovedID(int dwScreenID, int nViewIndex)
+        public void UnBoundActionRemovedID(int ActionIndex, int ActionID)
         {
             if ((this.m_UnBoundActionRemovedIDDelegate != null))
             {
-                this.m_UnBoundActionRemovedIDDelegate(dwScreenID, nViewIndex);
+                this.m_UnBoundActionRemovedIDDelegate(ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// SessionRemovedID イベントの発生イベントを受信します.
         /// </summary>
-        public void SessionRemovedID(int dwScreenID, int nViewIndex)
+        public void SessionRemovedID(int SessionIndex, int SessionID)
         {
             if ((this.m_SessionRemovedIDDelegate != null))
             {
-                // Like the other ID events, this one passes the screen ID first and the view index
-                // second. Handlers that share code with the plain SessionRemoved event must take
-                // the view index from the second argument.
-                this.m_SessionRemovedIDDelegate(dwScreenID, nViewIndex);
+                // Like the other ID events, this one passes the session index first and the session
+                // ID second. Handlers that share code with the plain SessionRemoved event take the
+                // index from the first argument.
+                this.m_SessionRemovedIDDelegate(SessionIndex, SessionID);
             }
         }
 
         /// <summary>
         /// ActionUpdatedID イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionUpdatedID(int dwScreenID, int nViewIndex, int dwGroupID, int dwActionID)
+        public void ActionUpdatedID(int SessionIndex, int SessionID, int ActionIndex, int ActionID)
         {
             if ((this.m_ActionUpdatedIDDelegate != null))
             {
-                // The ID form of the action events carries the screen and view index as well as
-                // the group and action IDs, and passes all four on in the same order the server
+                // The ID form of the action events carries the session index and ID as well as
+                // the action index and ID, and passes all four on in the same order the server
                 // sent them. Swapping the order here would silently give handlers the wrong
                 // identifiers, since all four are plain ints.
-                this.m_ActionUpdatedIDDelegate(dwScreenID, nViewIndex, dwGroupID, dwActionID);
+                this.m_ActionUpdatedIDDelegate(SessionIndex, SessionID, ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// ActionRestoredID イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionRestoredID(int dwScreenID, int nViewIndex, int dwGroupID, int dwActionID)
+        public void ActionRestoredID(int SessionIndex, int SessionID, int ActionIndex, int ActionID)
         {
             if ((this.m_ActionRestoredIDDelegate != null))
             {
-                this.m_ActionRestoredIDDelegate(dwScreenID, nViewIndex, dwGroupID, dwActionID);
+                this.m_ActionRestoredIDDelegate(SessionIndex, SessionID, ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// ActionRemovedID イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionRemovedID(int dwScreenID, int nViewIndex, int dwGroupID, int dwActionID)
+        public void ActionRemovedID(int SessionIndex, int SessionID, int ActionIndex, int ActionID)
         {
             if ((this.m_ActionRemovedIDDelegate != null))
             {
-                this.m_ActionRemovedIDDelegate(dwScreenID, nViewIndex, dwGroupID, dwActionID);
+                this.m_ActionRemovedIDDelegate(SessionIndex, SessionID, ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// ActionAddedID イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionAddedID(int dwScreenID, int nViewIndex, int dwGroupID, int dwActionID)
+        public void ActionAddedID(int SessionIndex, int SessionID, int ActionIndex, int ActionID)
         {
             if ((this.m_ActionAddedIDDelegate != null))
             {
-                this.m_ActionAddedIDDelegate(dwScreenID, nViewIndex, dwGroupID, dwActionID);
+                this.m_ActionAddedIDDelegate(SessionIndex, SessionID, ActionIndex, ActionID);
             }
         }
 
         /// <summary>
         /// SessionAddedID イベントの発生イベントを受信します.
         /// </summary>
-        public void SessionAddedID(int dwScreenID, int nViewIndex)
+        public void SessionAddedID(int SessionIndex, int SessionID)
         {
             if ((this.m_SessionAddedIDDelegate != null))
             {
-                // The screen ID and view index are passed unchanged, in the order the server
+                // The session index and session ID are passed unchanged, in the order the server
                 // supplied them.
-                this.m_SessionAddedIDDelegate(dwScreenID, nViewIndex);
+                this.m_SessionAddedIDDelegate(SessionIndex, SessionID);
             }
         }
 
         /// <summary>
         /// EnableEtonaDeclined イベントの発生イベントを受信します.
         /// </summary>
-        public void EnableEtonaDeclined(string strMessage)
+        public void EnableEtonaDeclined(string Description)
         {
             if ((this.m_EnableEtonaDeclinedDelegate != null))
             {
                 // The message string is passed through as received from the server. It is not
                 // checked for null or empty, so the handler sees whatever the server supplied.
-                this.m_EnableEtonaDeclinedDelegate(strMessage);
+                this.m_EnableEtonaDeclinedDelegate(Description);
             }
         }
 
@@ -383,64 +383,64 @@ namespace ModuleServer
         /// <summary>
         /// UnBoundActionUpdated イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionUpdated(int dwIndex)
+        public void UnBoundActionUpdated(int ActionIndex)
         {
             if ((this.m_UnBoundActionUpdatedDelegate != null))
             {
                 // The single index is passed on unchanged; no range check is made here, so a
                 // handler must cope with any int the server sends, including negative values.
-                this.m_UnBoundActionUpdatedDelegate(dwIndex);
+                this.m_UnBoundActionUpdatedDelegate(ActionIndex);
             }
         }
 
         /// <summary>
         /// UnBoundActionAdded イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionAdded(int dwIndex)
+        public void UnBoundActionAdded(int ActionIndex)
         {
             if ((this.m_UnBoundActionAddedDelegate != null))
             {
-                this.m_UnBoundActionAddedDelegate(dwIndex);
+                this.m_UnBoundActionAddedDelegate(ActionIndex);
             }
         }
 
         /// <summary>
         /// UnBoundActionPurged イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionPurged(int dwIndex)
+        public void UnBoundActionPurged(int ActionIndex)
         {
             if ((this.m_UnBoundActionPurgedDelegate != null))
             {
-                this.m_UnBoundActionPurgedDelegate(dwIndex);
+                this.m_UnBoundActionPurgedDelegate(ActionIndex);
             }
         }
 
         /// <summary>
         /// UnBoundActionRestored イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionRestored(int dwIndex)
+        public void UnBoundActionRestored(int ActionIndex)
         {
             if ((this.m_UnBoundActionRestoredDelegate != null))
             {
-                this.m_UnBoundActionRestoredDelegate(dwIndex);
+                this.m_UnBoundActionRestoredDelegate(ActionIndex);
             }
         }
 
         /// <summary>
         /// UnBoundActionRemoved イベントの発生イベントを受信します.
         /// </summary>
-        public void UnBoundActionRemoved(int dwIndex)
+        public void UnBoundActionRemoved(int ActionIndex)
         {
             if ((this.m_UnBoundActionRemovedDelegate != null))
             {
-                this.m_UnBoundActionRemovedDelegate(dwIndex);
+                this.m_UnBoundActionRemovedDelegate(ActionIndex);
             }
         }
 
         /// <summary>
         /// SafeToClose イベントの発生イベントを受信します.
         /// </summary>
-        public void SafeToClose(ref short wSessionLimit, ref short wActionLimit)
+        public void SafeToClose(ref short result, ref short UserInformed)
         {
             // This is the only event whose handler can hand data back to the server. Removing the
             // null check here would turn an unhandled SafeToClose into a NullReferenceException on
@@ -451,7 +451,7 @@ namespace ModuleServer
                 // goes back to the server when this method returns. With no handler set, the
                 // server gets back exactly the values it passed in. A handler must therefore leave
                 // a value untouched unless it means to change what the server sees.
-                this.m_SafeToCloseDelegate(ref wSessionLimit, ref wActionLimit);
+                this.m_SafeToCloseDelegate(ref result, ref UserInformed);
             }
         }
 
@@ -579,85 +579,82 @@ namespace ModuleServer
         /// <summary>
         /// LanguageChanged イベントの発生イベントを受信します.
         /// </summary>
-        public void LanguageChanged(int dwScreenID)
+        public void LanguageChanged(int lID)
         {
             if ((this.m_LanguageChangedDelegate != null))
             {
-                // Only the screen ID is passed. A handler that works per view has to treat the
-                // change as affecting every view of that screen.
-                this.m_LanguageChangedDelegate(dwScreenID);
+                // Only the language ID is passed.
+                this.m_LanguageChangedDelegate(lID);
             }
         }
 
         /// <summary>
         /// SessionRemoved イベントの発生イベントを受信します.
         /// </summary>
-        public void SessionRemoved(int nViewIndex)
+        public void SessionRemoved(int SessionIndex)
         {
             if ((this.m_SessionRemovedDelegate != null))
             {
-                // The plain session events pass only the view index. The SessionAddedID and
-                // SessionRemovedID forms also pass the screen ID, for listeners that work across
-                // several screens.
-                this.m_SessionRemovedDelegate(nViewIndex);
+                // The plain session events pass only the session index. The SessionAddedID and
+                // SessionRemovedID forms also pass the session ID.
+                this.m_SessionRemovedDelegate(SessionIndex);
             }
         }
 
         /// <summary>
         /// ActionUpdated イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionUpdated(int dwGroupID, int dwActionID)
+        public void ActionUpdated(int SessionIndex, int ActionIndex)
         {
             if ((this.m_ActionUpdatedDelegate != null))
             {
-                // The plain form carries only the group and action IDs. A listener that needs to
-                // know the screen must subscribe to ActionUpdatedID instead, because this form has
-                // no screen value.
-                this.m_ActionUpdatedDelegate(dwGroupID, dwActionID);
+                // The plain form carries only the session and action indexes. A listener that needs
+                // the IDs must subscribe to ActionUpdatedID instead.
+                this.m_ActionUpdatedDelegate(SessionIndex, ActionIndex);
             }
         }
 
         /// <summary>
         /// ActionRestored イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionRestored(int dwGroupID, int dwActionID)
+        public void ActionRestored(int SessionIndex, int ActionIndex)
         {
             if ((this.m_ActionRestoredDelegate != null))
             {
-                this.m_ActionRestoredDelegate(dwGroupID, dwActionID);
+                this.m_ActionRestoredDelegate(SessionIndex, ActionIndex);
             }
         }
 
         /// <summary>
         /// ActionRemoved イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionRemoved(int dwGroupID, int dwActionID)
+        public void ActionRemoved(int SessionIndex, int ActionIndex)
         {
             if ((this.m_ActionRemovedDelegate != null))
             {
-                this.m_ActionRemovedDelegate(dwGroupID, dwActionID);
+                this.m_ActionRemovedDelegate(SessionIndex, ActionIndex);
             }
         }
 
         /// <summary>
         /// ActionAdded イベントの発生イベントを受信します.
         /// </summary>
-        public void ActionAdded(int dwGroupID, int dwActionID)
+        public void ActionAdded(int SessionIndex, int ActionIndex)
         {
             if ((this.m_ActionAddedDelegate != null))
             {
-                this.m_ActionAddedDelegate(dwGroupID, dwActionID);
+                this.m_ActionAddedDelegate(SessionIndex, ActionIndex);
             }
         }
 
         /// <summary>
         /// SessionAdded イベントの発生イベントを受信します.
         /// </summary>
-        public void SessionAdded(int nViewIndex)
+        public void SessionAdded(int SessionIndex)
         {
             if ((this.m_SessionAddedDelegate != null))
             {
-                this.m_SessionAddedDelegate(nViewIndex);
+                this.m_SessionAddedDelegate(SessionIndex);
             }
         }
 

@@ -69,40 +69,40 @@ namespace ModuleServer {
         public int m_dwCookie;
 
         /// <summary>
-        /// An unbound action is identified only by its action id, whereas the Action methods
-        /// further down also carry a session id.
+        /// An unbound action event carries only the action index, whereas the Action methods
+        /// further down also carry a session index.
         /// </summary>
-        public void UnBoundActionUpdated(int actionId) {
+        public void UnBoundActionUpdated(int ActionIndex) {
             if ((this.m_UnBoundActionUpdatedDelegate != null)) {
-                this.m_UnBoundActionUpdatedDelegate(actionId);
+                this.m_UnBoundActionUpdatedDelegate(ActionIndex);
                 return;
             }
         }
 
-        public void UnBoundActionAdded(int actionId) {
+        public void UnBoundActionAdded(int ActionIndex) {
             if ((this.m_UnBoundActionAddedDelegate != null)) {
-                this.m_UnBoundActionAddedDelegate(actionId);
+                this.m_UnBoundActionAddedDelegate(ActionIndex);
                 return;
             }
         }
 
-        public void UnBoundActionPurged(int actionId) {
+        public void UnBoundActionPurged(int ActionIndex) {
             if ((this.m_UnBoundActionPurgedDelegate != null)) {
-                this.m_UnBoundActionPurgedDelegate(actionId);
+                this.m_UnBoundActionPurgedDelegate(ActionIndex);
                 return;
             }
         }
 
-        public void UnBoundActionRestored(int actionId) {
+        public void UnBoundActionRestored(int ActionIndex) {
             if ((this.m_UnBoundActionRestoredDelegate != null)) {
-                this.m_UnBoundActionRestoredDelegate(actionId);
+                this.m_UnBoundActionRestoredDelegate(ActionIndex);
                 return;
             }
         }
 
-        public void UnBoundActionRemoved(int actionId) {
+        public void UnBoundActionRemoved(int ActionIndex) {
             if ((this.m_UnBoundActionRemovedDelegate != null)) {
-                this.m_UnBoundActionRemovedDelegate(actionId);
+                this.m_UnBoundActionRemovedDelegate(ActionIndex);
                 return;
             }
         }
@@ -112,14 +112,14 @@ namespace ModuleServer {
         /// visible to the caller once this method returns. With no handler attached, the two values
         /// come back exactly as they arrived.
         /// </summary>
-        public void SafeToClose(ref short first, ref short second) {
+        public void SafeToClose(ref short result, ref short UserInformed) {
             // Each delegate field is public and can be swapped at any time, so the null check and
             // the call that follows it read the field twice. A handler attached or removed between
             // those two reads will change which delegate, if any, actually runs.
             if ((this.m_SafeToCloseDelegate != null)) {
                 // Any exception thrown by the handler is not caught here. It passes straight out
                 // of this method and on to the caller.
-                this.m_SafeToCloseDelegate(ref first, ref second);
+                this.m_SafeToCloseDelegate(ref result, ref UserInformed);
                 return;
             }
         }
@@ -202,48 +202,48 @@ namespace ModuleServer {
             }
         }
 
-        public void SessionRemoved(int sessionId) {
+        public void SessionRemoved(int SessionIndex) {
             if ((this.m_SessionRemovedDelegate != null)) {
-                this.m_SessionRemovedDelegate(sessionId);
+                this.m_SessionRemovedDelegate(SessionIndex);
                 return;
             }
         }
 
         /// <summary>
-        /// The session id comes first and the action id second. This matches the handler signature,
-        /// so the order must stay the same on both sides.
+        /// The session index comes first and the action index second. This matches the handler
+        /// signature, so the order must stay the same on both sides.
         /// </summary>
-        public void ActionUpdated(int sessionId, int actionId) {
+        public void ActionUpdated(int SessionIndex, int ActionIndex) {
             if ((this.m_ActionUpdatedDelegate != null)) {
-                this.m_ActionUpdatedDelegate(sessionId, actionId);
+                this.m_ActionUpdatedDelegate(SessionIndex, ActionIndex);
                 return;
             }
         }
 
-        public void ActionRestored(int sessionId, int actionId) {
+        public void ActionRestored(int SessionIndex, int ActionIndex) {
             if ((this.m_ActionRestoredDelegate != null)) {
-                this.m_ActionRestoredDelegate(sessionId, actionId);
+                this.m_ActionRestoredDelegate(SessionIndex, ActionIndex);
                 return;
             }
         }
 
-        public void ActionRemoved(int sessionId, int actionId) {
+        public void ActionRemoved(int SessionIndex, int ActionIndex) {
             if ((this.m_ActionRemovedDelegate != null)) {
-                this.m_ActionRemovedDelegate(sessionId, actionId);
+                this.m_ActionRemovedDelegate(SessionIndex, ActionIndex);
                 return;
             }
         }
 
-        public void ActionAdded(int sessionId, int actionId) {
+        public void ActionAdded(int SessionIndex, int ActionIndex) {
             if ((this.m_ActionAddedDelegate != null)) {
-                this.m_ActionAddedDelegate(sessionId, actionId);
+                this.m_ActionAddedDelegate(SessionIndex, ActionIndex);
                 return;
             }
         }
 
-        public void SessionAdded(int sessionId) {
+        public void SessionAdded(int SessionIndex) {
             if ((this.m_SessionAddedDelegate != null)) {
-                this.m_SessionAddedDelegate(sessionId);
+                this.m_SessionAddedDelegate(SessionIndex);
                 return;
             }
         }
