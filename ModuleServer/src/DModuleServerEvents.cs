@@ -220,7 +220,7 @@ namespace ModuleServer
     }
 
     /// <summary>
-    /// Delegates marked ComVisible(false) with TypeLibType 0x10 are the managed handler types for
+    /// Delegates marked ComVisible(false) are the managed handler types for
     /// the DModuleServerEvents source interface; each signature must match its event member
     /// exactly, or a handler cannot be attached.
     /// </summary>

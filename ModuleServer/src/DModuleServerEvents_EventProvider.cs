@@ -37,33 +37,32 @@ namespace ModuleServer
         private void Init()
         {
             global::System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null;
-            System.Guid g = default(System.Guid);
             // The Guid(byte[]) constructor needs exactly 16 bytes and throws ArgumentException
             // otherwise. The value is the interface ID of the event interface asked for from the
             // container. FindConnectionPoint only succeeds if the server exposes a connection
             // point for that exact ID.
-            g = new System.Guid( new byte[] { 
-                    (byte)3,
-                    (byte)173,
-                    (byte)223,
-                    (byte)8,
-                    (byte)47,
-                    (byte)29,
-                    (byte)209,
-                    (byte)17,
-                    (byte)164,
-                    (byte)104,
-                    (byte)0,
-                    (byte)192,
-                    (byte)79,
-                    (byte)194,
-                    (byte)164,
-                    (byte)192});
+            System.Guid g = new System.Guid( new byte[] { 
+                    3,
+                    173,
+                    223,
+                    8,
+                    47,
+                    29,
+                    209,
+                    17,
+                    164,
+                    104,
+                    0,
+                    192,
+                    79,
+                    194,
+                    164,
+                    192});
             // FindConnectionPoint reports failure by throwing, and it runs before either field is
             // assigned. On failure, m_ConnectionPoint and m_aEventSinkHelpers both stay null, so
             // the next add_ call runs Init again instead of using a half-built state.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = ((global::System.Runtime.InteropServices.UCOMIConnectionPoint)(pCP));
+            m_ConnectionPoint = pCP;
             // The list is recreated on every Init, so it lives exactly as long as the connection
             // point it records cookies for.
             m_aEventSinkHelpers = new global::System.Collections.ArrayList();
@@ -136,8 +135,8 @@ namespace ModuleServer
                     do 
                     {
                         sinkHelper = ((DModuleServerEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                        // Each helper in the shown add_ methods gets exactly one delegate field
-                        // set. The null test skips helpers that belong to other events before
+                        // Each add_ method sets exactly one delegate field on its helper.
+                        // The null test skips helpers that belong to other events before
                         // Equals is called on this field. Equals also matches a different delegate
                         // instance with the same target and method, so a handler rebuilt from the
                         // same method can unsubscribe.

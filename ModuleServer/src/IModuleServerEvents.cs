@@ -343,10 +343,6 @@ namespace ModuleServer
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Reset();
-        /// <summary>
-        /// The attribute order differs from the other members, but C# attribute order has no
-        /// effect. Only the DispId and the return marshaling matter.
-        /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(3)]

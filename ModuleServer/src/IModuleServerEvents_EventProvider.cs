@@ -39,7 +39,7 @@ namespace ModuleServer {
             global::System.Runtime.InteropServices.UCOMIConnectionPoint pPoint = null;
             // The Guid(byte[]) constructor needs exactly 16 bytes. They form the interface ID of
             // the source interface whose connection point is requested from the container.
-            global::System.Guid tmp = new global::System.Guid(new byte[] {
+            global::System.Guid g = new global::System.Guid(new byte[] {
                         2,
                         173,
                         223,
@@ -56,12 +56,10 @@ namespace ModuleServer {
                         194,
                         164,
                         192});
-            // The copy exists because FindConnectionPoint takes the ID by ref.
-            global::System.Guid g = tmp;
             // If the container does not offer this connection point, the call fails through a COM
             // exception before any field is assigned. The next add then tries Init again.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pPoint);
-            m_ConnectionPoint = ((global::System.Runtime.InteropServices.UCOMIConnectionPoint)(pPoint));
+            m_ConnectionPoint = pPoint;
             // A fresh list is made on every Init, so helpers from an earlier connection are never
             // mixed with the new one.
             m_aEventSinkHelpers = new global::System.Collections.ArrayList();
