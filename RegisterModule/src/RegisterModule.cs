@@ -38,18 +38,18 @@ namespace RegisterModule
 
 				obModule.LogoDLLPath = strIconPath;
 				obModule.Category = obModInstServer.ModuleCategories[3];
-				// LocalID 13 and ManufacturerID 1 must match the pair passed to UninstallModule,
+				// LocalID and ManufacturerID must match the pair passed to UninstallModule,
 				// or uninstall will not remove this entry.
-				obModule.LocalID = 13;
-				obModule.ManufacturerID = 1;
+				obModule.LocalID = QMGui.QuestionnaireControl.ModuleId;
+				obModule.ManufacturerID = QMGui.QuestionnaireControl.ManufactureId;
 				obModule.Name = moduleName;
 				obModule.Show = true;
 
 				ModuleInstallationServer.DataType obDataType = new DataTypeClass();
 				ModuleInstallationServer.DataTypes obDataTypes =new DataTypesClass();
 				
-				obDataType.Code = 259;
-				obDataType.Format = 0x1f4;
+				obDataType.Code = QMGui.QuestionnaireControl.DataTypeCode;
+				obDataType.Format = QMGui.QuestionnaireControl.ModuleFormat;
 				obDataTypes.Add(obDataType);
 
 				// The same collection, with one data type, is given as both CanMake and CanShow.
@@ -108,7 +108,7 @@ namespace RegisterModule
 
 				ModuleInstallationServer.ModuleInstServerClass obModInstServer = new ModuleInstServerClass();
 				obModInstServer.Initialize();
-				obModInstServer.UninstallModule(1,13);
+				obModInstServer.UninstallModule(QMGui.QuestionnaireControl.ManufactureId,QMGui.QuestionnaireControl.ModuleId);
 
 				if (System.Runtime.InteropServices.Marshal.IsComObject(obModInstServer)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obModInstServer);
 			}
@@ -126,7 +126,7 @@ namespace RegisterModule
 		
 			//Get directory where executable is being executed
 			string strModulePath = System.Windows.Forms.Application.StartupPath;
-			return System.IO.Path.Combine(strModulePath, "QM.EXE");
+			return System.IO.Path.Combine(strModulePath, QMGui.QuestionnaireControl.ModuleName);
 		}
 		
 		private static void PrintSyntax()
@@ -223,18 +223,17 @@ namespace RegisterModule
 					//Module name is language dependent
 					string strModulePath = GetModulePath();
 					System.Diagnostics.Trace.WriteLine("RegisterQMModule ModulePath " + strModulePath );
-					System.Resources.ResourceManager rm = null;
-					rm = new System.Resources.ResourceManager("QMGui.StringTable" ,
+					System.Resources.ResourceManager rm = new System.Resources.ResourceManager("QMGui.StringTable" ,
 						typeof(QMGui.QuestionnaireControl).Assembly);
 					System.Diagnostics.Trace.WriteLine("m");
 					// strLocaleCmd must hold a numeric culture identifier. If /c: is missing it
 					// stays empty, Convert.ToInt32 throws, and Main exits with UnknownError before
 					// anything is installed.
-					System.Globalization.CultureInfo r =
+					System.Globalization.CultureInfo culture =
 						new System.Globalization.CultureInfo(Convert.ToInt32(strLocaleCmd),true);
 					System.Diagnostics.Trace.WriteLine("o");
-					System.Threading.Thread.CurrentThread.CurrentCulture = r;
-					System.Threading.Thread.CurrentThread.CurrentUICulture = r;
+					System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+					System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
 					// The module name is read after both cultures are set, so the lookup uses the
 					// requested culture's resources.
 					string strModuleName = rm.GetString("strQModule");
