@@ -61,10 +61,7 @@ namespace QMGui
     {
       get
       {
-        string defaultLanguage = "";
-        defaultLanguage = GetConfigValue("Language", "DefaultLanguage");
-        
-        return defaultLanguage;
+        return GetConfigValue("Language", "DefaultLanguage");
       }
     }
 
@@ -202,8 +199,8 @@ namespace QMGui
       {
         // A setting node with no value attribute gives null here, and reading its Value throws
         // NullReferenceException.
-        XmlAttribute attributes = xmlBase.Attributes["value"];
-        value = attributes.Value;
+        XmlAttribute valueAttribute = xmlBase.Attributes["value"];
+        value = valueAttribute.Value;
       }
 
       return value;

@@ -366,7 +366,7 @@ namespace QMGui
 		private string LogFileLocation()
 		{
 			ModulePreferences mp = QuestionnaireControl.GetModulePreferences;
-			string installDir = "";
+			string logFile = "";
 
 			if (mp == null)
 			{
@@ -375,20 +375,20 @@ namespace QMGui
 
 			if (mp != null)
 			{
-				installDir = mp.InstallDir;
+				logFile = mp.InstallDir;
 			} 
 
-			if (installDir.Length > 0)
+			if (logFile.Length > 0)
 			{
-				installDir += "\\QuestionnairModule.log";
+				logFile += "\\QuestionnairModule.log";
 			}
 			else
 			{
 				// Used when InstallDir is empty.
-				installDir = "c:\\QuestionnairModule.log";
+				logFile = "c:\\QuestionnairModule.log";
 			}
 
-			return (installDir);
+			return (logFile);
 		}
 	}
 }

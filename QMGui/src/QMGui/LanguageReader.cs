@@ -72,11 +72,11 @@ namespace QMGui
 		
 		public string[] ReadLine()
 		{
-			string tmp= m_StreamReader.ReadLine();
-			if(tmp==null)return null;
-			string[] mycells=Split(tmp);
-			string[] c={mycells[0],mycells[m_CultureIndex]};
-			return c;
+			string line= m_StreamReader.ReadLine();
+			if(line==null)return null;
+			string[] cells=Split(line);
+			string[] keyAndText={cells[0],cells[m_CultureIndex]};
+			return keyAndText;
 		}
 
 		private void Initialize(string line)
@@ -99,21 +99,21 @@ namespace QMGui
 		{
 			
 			// Sized from the header, so a row with more cells throws and missing cells stay null.
-			string[] s=new string[m_NumberOfCells];
+			string[] cells=new string[m_NumberOfCells];
 			
-			char[] ch=line.ToCharArray();
-			string tmp="";
+			char[] chars=line.ToCharArray();
+			string cell="";
 			int numberOfSeparators=0;
 			int numberOfQuotes=0;
 			bool first=false;
 			bool inQuote=false;
 			bool quoted=false;
-			for(int i=0;i<ch.Length;i++)
+			for(int i=0;i<chars.Length;i++)
 			{
 				if(first==false)
 				{
 					// Only a quote as the first character of a cell opens quoting.
-					if(ch[i].ToString()=="\"")
+					if(chars[i].ToString()=="\"")
 					{
 						inQuote=true;
 						first=true;
@@ -124,7 +124,7 @@ namespace QMGui
 						first=true;
 				}
 
-				if(ch[i].ToString()=="\"")
+				if(chars[i].ToString()=="\"")
 				{
 					
 					// Two quotes in a row add one literal quote; one quote is held back until the
@@ -133,7 +133,7 @@ namespace QMGui
 					if(numberOfQuotes==1)continue;
 					if(numberOfQuotes==2)
 					{
-						tmp+="\"";
+						cell+="\"";
 						numberOfQuotes=0;
 						continue;
 					}
@@ -143,35 +143,35 @@ namespace QMGui
                 // Inside a quoted cell a semicolon stays text until a lone quote has been followed
                 // by another character; after that the cell is closed and the semicolon separates.
                 // For "a;b""c";x the cells are a;b"c and x.
-                if(ch[i].ToString()==";" && inQuote!=false && quoted==false)
+                if(chars[i].ToString()==";" && inQuote!=false && quoted==false)
 				{
-					tmp+=";";
+					cell+=";";
 				}
 				else
-					if(ch[i].ToString()==m_Separator)
+					if(chars[i].ToString()==m_Separator)
 				{
-					s[numberOfSeparators]=tmp;
+					cells[numberOfSeparators]=cell;
 					numberOfSeparators++;
-					tmp="";
+					cell="";
 					numberOfQuotes=0;
 					first=false;
 					inQuote=false;
 					quoted=false;
 				}
 					else
-						tmp+=ch[i];
+						cell+=chars[i];
 			}
 			// An empty last cell is not stored and stays null.
-			if(tmp.Length>0)
+			if(cell.Length>0)
 			{
-				s[numberOfSeparators]=tmp;
+				cells[numberOfSeparators]=cell;
 				numberOfQuotes=0;
 				first=false;
 				inQuote=false;
 				quoted=false;
 			}
 			
-			return s;
+			return cells;
 		}
 	
 	}

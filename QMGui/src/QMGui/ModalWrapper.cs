@@ -68,18 +68,18 @@ namespace QMGui
             // Walks up the parent chain from the stored handle; a zero handle gives zero ancestors
             // and counts as not hosted.
             int szParent = windowHandle;
-            int parent = 0;
+            int ancestorCount = 0;
 
             while (myHandle != 0)
             {
                 myHandle = GetParent(myHandle);
-                parent++;
+                ancestorCount++;
             }
 
 
             // The form counts as hosted only when at least four parents were found, counting the
             // final zero step; this depth is taken as a fixed threshold.
-            if (parent >= 4)
+            if (ancestorCount >= 4)
             {
                 return true;
             }

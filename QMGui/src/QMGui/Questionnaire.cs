@@ -253,10 +253,10 @@ namespace QMGui
 			return rootNode.InnerText;
 		}
 
-		private String ReadActionAttribute(String strAttributeName, ModuleServer.Action a)
+		private String ReadActionAttribute(String strAttributeName, ModuleServer.Action action)
 		{            
 			// Retreive state from action attributes
-			byte[] xmlBuffer = NoahDataHandler.BinaryArray(a.PrivateData);
+			byte[] xmlBuffer = NoahDataHandler.BinaryArray(action.PrivateData);
 			NoahDataHandler dataHandler = new NoahDataHandler();
 			String sData = dataHandler.GetString(xmlBuffer); 
 
@@ -288,7 +288,7 @@ namespace QMGui
 			}
 			catch(XmlException e)
 			{
-				QuestionnaireControl.ErrorMessage().LogErrorText("strAttributeName="+strAttributeName+", (action != null) => "+(a!=null));
+				QuestionnaireControl.ErrorMessage().LogErrorText("strAttributeName="+strAttributeName+", (action != null) => "+(action!=null));
 				throw e;
 			}
 			finally
@@ -476,7 +476,7 @@ namespace QMGui
 						return false;
 					}
 
-					QuestionnaireControl.GetModuleServer.CurrentSession.Actions.Add((ModuleServer.IAction) m_Action);
+					QuestionnaireControl.GetModuleServer.CurrentSession.Actions.Add(m_Action);
 				}
 			} 
 			catch (System.Runtime.InteropServices.COMException ce)
@@ -635,10 +635,10 @@ namespace QMGui
 		private void WebBrowser_DocumentComplete(object sender, DWebBrowserEvents2_DocumentCompleteEvent e)
 		{
 			IHTMLDocument2 d = m_AxWebBrowser.Document as IHTMLDocument2;
-			String bkg_ready = d.readyState;
+			String readyState = d.readyState;
 			// DocumentComplete fires once for each frame. Only the top document reaching
 			// "complete" triggers setup, so the steps run once per load.
-			if ( bkg_ready == "complete" ) 
+			if ( readyState == "complete" ) 
 			{
 				// Reset on every load. Only the ReadOnly branch sets it back to true.
 				m_ReadOnly = false;
@@ -1217,8 +1217,8 @@ namespace QMGui
 		{
 			for(int i = 0; i < elements.length; i++)
 			{
-				object objOne = i;
-				IHTMLElement element = elements.item(objOne,objOne) as IHTMLElement;
+				object index = i;
+				IHTMLElement element = elements.item(index,index) as IHTMLElement;
 				object id            = element.getAttribute(HTML_ATTR_ID, 0);
 
 				if( !this.HtmlAttrIsNull( id ) )
@@ -1288,8 +1288,8 @@ namespace QMGui
 		{
 			// The frame is found by its name attribute in the parent's frames collection. A FRAME
 			// with no matching name has no document to descend into.
-			object tmp = element.getAttribute( HTML_ATTR_NAME, 0 );           
-			IHTMLWindow2 win = htmlDoc.frames.item(ref tmp) as IHTMLWindow2;
+			object frameName = element.getAttribute( HTML_ATTR_NAME, 0 );           
+			IHTMLWindow2 win = htmlDoc.frames.item(ref frameName) as IHTMLWindow2;
 			return win.document;
 		}
 

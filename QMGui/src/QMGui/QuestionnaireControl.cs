@@ -989,7 +989,7 @@ namespace QMGui
 			catch (Exception ex) 
 			{
 				// Errors are shown to the user, and false makes the caller close the module.
-				ErrorMessage().ReportError("strErrorNewQuestionnaire", "strReOpenQuestionnaireModule", (Exception) ex);
+				ErrorMessage().ReportError("strErrorNewQuestionnaire", "strReOpenQuestionnaireModule", ex);
 				return false;
 			}
 			return true;
@@ -1083,11 +1083,11 @@ namespace QMGui
 			for(int i=1; i<tabControl.TabCount; i++)
 			{	
 				TabPage thePage = tabControl.TabPages[i];
-				foreach (Control page in thePage.Controls)
+				foreach (Control control in thePage.Controls)
 				{
-					if (page.GetType().GetInterface(typeof(IQuestionnaireAddIn).FullName) != null)
+					if (control.GetType().GetInterface(typeof(IQuestionnaireAddIn).FullName) != null)
 					{  // we can restore data without going out to the XML string
-						IQuestionnaireAddIn theAddIn = (IQuestionnaireAddIn) page;
+						IQuestionnaireAddIn theAddIn = (IQuestionnaireAddIn) control;
 						if (theAddIn.CanGenerateData)
 						{
 							return theAddIn;
@@ -1113,11 +1113,11 @@ namespace QMGui
 				for(int i=1; i<tabControl.TabCount; i++)
 				{	
 					TabPage thePage = tabControl.TabPages[i];
-					foreach (Control page in thePage.Controls)
+					foreach (Control control in thePage.Controls)
 					{
-						if (page.GetType().GetInterface(typeof(IQuestionnaireAddIn).FullName) != null)
+						if (control.GetType().GetInterface(typeof(IQuestionnaireAddIn).FullName) != null)
 						{  // we can restore data without going out to the XML string
-							IQuestionnaireAddIn theAddIn = (IQuestionnaireAddIn) page;
+							IQuestionnaireAddIn theAddIn = (IQuestionnaireAddIn) control;
 							// Only add-ins that ask for questionnaire data receive the current
 							// XML, the module server and the language dictionary.
 							if (theAddIn.NeedQuestionnaireData)

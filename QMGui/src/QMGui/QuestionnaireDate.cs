@@ -78,37 +78,37 @@ namespace QMGui
 				month2string[11] = (string)m_LanguageDictionary["TextString1012"];
 				
 				// Create a string to be able to do a "search & replace" 													
-				string language = shortDateFormat;
+				string date = shortDateFormat;
 
 				// Replacing "dd" before "d" keeps a two-digit day from being read as two
 				// single-digit days; the placeholders keep later letters from being re-matched.
-				language = language.Replace("dd", "<e>");	// Two day-numbers (ex 01)
-				language = language.Replace("d", "<d>");	// One day-number  (ex 1)
+				date = date.Replace("dd", "<e>");	// Two day-numbers (ex 01)
+				date = date.Replace("d", "<d>");	// One day-number  (ex 1)
 				// PadZero only pads 0 to 9, so day 5 gives "05" while day 12 stays "12".
-				language = language.Replace("<e>", PadZero(day));
-				language = language.Replace("<d>", day+"");
+				date = date.Replace("<e>", PadZero(day));
+				date = date.Replace("<d>", day+"");
 
 				// Month tokens go longest first, so "mmmm" is not eaten as "mmm" plus "m" or as
 				// two "mm".
-				language = language.Replace("mmmm", "<p>");	// July
-				language = language.Replace("mmm", "<o>");	// Jul
-				language = language.Replace("mm", "<n>");	// 07
-				language = language.Replace("m", "<m>");	// 7
-				language = language.Replace("<m>",  Convert.ToString(month));
-				language = language.Replace("<n>",  Convert.ToString(PadZero(month)));
+				date = date.Replace("mmmm", "<p>");	// July
+				date = date.Replace("mmm", "<o>");	// Jul
+				date = date.Replace("mm", "<n>");	// 07
+				date = date.Replace("m", "<m>");	// 7
+				date = date.Replace("<m>",  Convert.ToString(month));
+				date = date.Replace("<n>",  PadZero(month));
 				// Month must be 1 to 12; month 0 or 13 throws IndexOutOfRangeException, and a
 				// missing translation gives a null that Replace treats as empty.
-				language = language.Replace("<o>",  month2string[month-1]);
+				date = date.Replace("<o>",  month2string[month-1]);
 				// The language file has one name a month, so the full-name token gets it too.
-				language = language.Replace("<p>",  month2string[month-1]);
+				date = date.Replace("<p>",  month2string[month-1]);
 
 				// "yyyy" must go before "yy", otherwise 2001 would turn into "0101".
-				language = language.Replace("yyyy", ""+year);	// 2001
+				date = date.Replace("yyyy", ""+year);	// 2001
 				// The year is reduced to its last two digits and padded, so 2001 gives "01" and
 				// 2010 gives "10".
-				language = language.Replace("yy", ""+PadZero(year % 100));	// 01
+				date = date.Replace("yy", PadZero(year % 100));	// 01
 
-				return language;
+				return date;
 			}
 		}
 
@@ -122,9 +122,7 @@ namespace QMGui
 			DateTime dateTime = System.DateTime.Now;
 			// Only the date part of the current time is used, so the result holds no hours or
 			// minutes.
-			string tmpTime = ConstructDate(dateTime.Day, dateTime.Month, dateTime.Year);
-
-			return tmpTime;
+			return ConstructDate(dateTime.Day, dateTime.Month, dateTime.Year);
 		}
 	}
 }

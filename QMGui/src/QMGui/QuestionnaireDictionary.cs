@@ -58,10 +58,10 @@ namespace QMGui
 					{
 						// A questionnaire failing the check is left out and the user is warned
 						// once per folder.
-						string tmp1 = m_ResourceManager.GetString("strErrorQuestionnaireFilesModified") + "\n\n";
-						string tmp2 = m_ResourceManager.GetString("strReInstallQuestionnaire") + " (" + qd.TypeName + ")";
-						string tmp3 = m_ResourceManager.GetString("strWarning");
-						MessageBox.Show(tmp1 + tmp2, tmp3, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						string message = m_ResourceManager.GetString("strErrorQuestionnaireFilesModified") + "\n\n";
+						string reinstallHint = m_ResourceManager.GetString("strReInstallQuestionnaire") + " (" + qd.TypeName + ")";
+						string caption = m_ResourceManager.GetString("strWarning");
+						MessageBox.Show(message + reinstallHint, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}	
 				}
 			}

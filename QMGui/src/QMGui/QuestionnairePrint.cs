@@ -159,9 +159,9 @@ namespace QMGui
 				// Create moduleserver and register print handler
 				if(!RegisterPrintHandlerAtModuleServer(out action))
 				{
-					string s = m_ResourceManager.GetString("strUnregisteredClient");
-					string t = m_ResourceManager.GetString("strQModule");
-					MessageBox.Show(s, t, MessageBoxButtons.OK, MessageBoxIcon.Information); 
+					string message = m_ResourceManager.GetString("strUnregisteredClient");
+					string caption = m_ResourceManager.GetString("strQModule");
+					MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information); 
 					return;
 				}
                 
@@ -222,8 +222,8 @@ namespace QMGui
 
 					// Get dc
 					// Notera! IntPtr bytte namn på hdc
-					System.IntPtr i = (IntPtr)hdc;
-					device = Graphics.FromHdc(i);
+					System.IntPtr hdcPointer = (IntPtr)hdc;
+					device = Graphics.FromHdc(hdcPointer);
 					                                                                
 					// Transform area in sidbuilder units to real units
 					Point[] pt = new Point[2] {new Point(left_, top_) , new Point(right_ , bottom_)};
@@ -322,16 +322,16 @@ namespace QMGui
 		private bool GetPrintInterface(string typeId, bool isPrintFromSB)
 		{
 			QuestionnaireDefinition qd;
-			bool bError;
+			bool errorMessageShown;
 			qd = QuestionnaireDefinitionFromID();
-			bError = false;
+			errorMessageShown = false;
 
 			// GetPrintModule reports whether it already showed a message, so the user never sees
 			// two errors for one failure.
 			if(!GetPrintModule(qd, ref printModule, 
-				ref bError, isPrintFromSB))
+				ref errorMessageShown, isPrintFromSB))
 			{
-				if(!bError)
+				if(!errorMessageShown)
 				{
 					QuestionnaireControl.ErrorMessage().ReportError("strErrorPrintLoadingAddIn", 
 						"strReInstallQuestionnaire", 
@@ -581,13 +581,13 @@ namespace QMGui
 						}
 						else
 						{
-							// update realtive search path
+							// update the application base
 							AppDomainUpdater appDomainUpdater = new AppDomainUpdater(AppDomain.CurrentDomain);
 
-							// backup old search path
-							string oldRelativeSearchPath = appDomainUpdater.BaseDirectory;
+							// backup old application base
+							string oldBaseDirectory = appDomainUpdater.BaseDirectory;
 
-							// Add install directory to relative search path
+							// Make the install directory the application base
 							appDomainUpdater.BaseDirectory = QuestionnaireControl.GetModulePreferences.InstallDir;
 							
 							// Create an instance the interface
@@ -596,8 +596,8 @@ namespace QMGui
 								NoahType, 
 								new object[]{System.Convert.ToInt32(culture)});
 
-							// restore old search path
-							appDomainUpdater.BaseDirectory = oldRelativeSearchPath;
+							// restore old application base
+							appDomainUpdater.BaseDirectory = oldBaseDirectory;
 
 							//find the right class for NOAH print (if defined)
 							if(questionnaireDefinition.SpecificClasForNoahPrint == NoahType.FullName)
