@@ -466,7 +466,7 @@ namespace QMGui
 					m_Action.DataType.Code = System.Convert.ToInt16(Code_1.eQuestionnaire);
 					// Format holds the same value that IsQuestionnaireAction checks to tell this
 					// module's actions apart from others in the session.
-					m_Action.DataType.Format = m_NumberOfQuestions;
+					m_Action.DataType.Format = QuestionnaireControl.ModuleFormat;
 
 					// The data is filled in before the action is added to the session, so a failed
 					// update never leaves an empty action in the session; the next save adds it anew.
@@ -493,10 +493,10 @@ namespace QMGui
 			// Check for 'our" action.
 			if(action != null)
 			{
-				// A Format equal to m_NumberOfQuestions, together with the questionnaire code,
+				// A Format equal to ModuleFormat, together with the questionnaire code,
 				// tags actions written by this module in AddAction. If either constant changes,
 				// existing actions are no longer recognised.
-				if((action.DataType.Code == (short) Code_1.eQuestionnaire) && (action.DataType.Format == m_NumberOfQuestions))
+				if((action.DataType.Code == (short) Code_1.eQuestionnaire) && (action.DataType.Format == QuestionnaireControl.ModuleFormat))
 				{
 					return true;
 				}

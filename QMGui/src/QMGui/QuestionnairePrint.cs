@@ -128,7 +128,7 @@ namespace QMGui
 				ModuleServer.Module module = null;
 				// Registration counts as failed both when it throws and when no action is
 				// returned.
-				moduleServer.RegisterPrintHandler(65549, out module, out action);
+				moduleServer.RegisterPrintHandler(QuestionnaireControl.ManufactureModuleId, out module, out action);
 				if(action == null)
 				{
 					return false;
