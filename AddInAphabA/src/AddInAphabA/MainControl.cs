@@ -1008,7 +1008,7 @@ namespace AddInAphabA
 			this.groupBox3.Text = resources.GetString("groupBox3.Text", cultureInfo);
 			this.labelUnaidedTable.Text = resources.GetString("labelUnaidedTable.Text", cultureInfo);
 			this.labelAidedTable.Text = resources.GetString("labelAidedTable.Text", cultureInfo);
-			this.labelNormType.Text = (string)resources.GetString("strNormStandardOthers", cultureInfo);
+			this.labelNormType.Text = resources.GetString("strNormStandardOthers", cultureInfo);
 			this.textCopyright.Text =  resources.GetString("textCopyright.Text", cultureInfo);
 			this.textNormDisclaimer.Text = resources.GetString("textNormDisclaimer.Text", cultureInfo);
 
@@ -1021,19 +1021,16 @@ namespace AddInAphabA
 			get { return this.m_ResourceManager.GetString("strAddinName", Thread.CurrentThread.CurrentCulture); } 
 		}
 		
-		//  -0-
 		public bool NeedQuestionnaireData
 		{
 			get {return true;}
 		}
 		
-	    //  -0-
 		public bool CanGenerateData
 		{
 			get {return true; }
 		}
 		
-	    //  -0-
 		public string QuestionnaireData
 		{
 
@@ -1048,7 +1045,6 @@ namespace AddInAphabA
 		}
 
 		
-	    //	-1-
 		public void UpdateData()
 		{
 			// The analysis must run before the header and graphs read from the analyzer; otherwise
@@ -1062,7 +1058,6 @@ namespace AddInAphabA
 			this.Invalidate(true);
 		}
 		
-	    //  -1-
 		public string GeneratedData
 		{
 		    get
@@ -1074,7 +1069,6 @@ namespace AddInAphabA
 			}	
 		}
 		
-	    // -1-
 		ModuleServer.ModuleServerClass IQuestionnaireAddIn.NoahModuleServer
 		{
 			get
@@ -1086,7 +1080,6 @@ namespace AddInAphabA
 				this.noahModuleServer = value;
 			}
 		}
-		//  -2-
 		void IQuestionnaireAddIn.SetDictionary(SortedList dictionary)
 		{
 			this.dictionary = dictionary;
@@ -1094,9 +1087,9 @@ namespace AddInAphabA
 		private void UpdateHeaderAndGraphText()
 		{
 
-			String textName = "TextString93";
+			String textId = "TextString93";
          
-			textCopyright.Text = (String)(dictionary[textName]);
+			textCopyright.Text = (String)(dictionary[textId]);
 			
 			// The norm disclaimer is set only when the culture is not the default locale ID;
 			// otherwise the designer text stays.
@@ -1288,11 +1281,11 @@ namespace AddInAphabA
 				case "DateOfBirth" :
 					if(noahModuleServer.CurrentClient != null)
 					{
-						DateTime date1 = noahModuleServer.CurrentClient.BirthDate;
+						DateTime birthDate = noahModuleServer.CurrentClient.BirthDate;
 
 						// This particular birth date is treated as the client having no birth
 						// date, so the field is left blank.
-						if((date1.Day == 30)  && (date1.Month == 12) && (date1.Year == 1899))
+						if((birthDate.Day == 30)  && (birthDate.Month == 12) && (birthDate.Year == 1899))
 						{
 							retVal = "";
 						}
@@ -1301,7 +1294,7 @@ namespace AddInAphabA
 
 							QuestionnaireDate questionnaireDate = new QuestionnaireDate(dictionary);
 
-							retVal = questionnaireDate.ConstructDate(date1.Day,date1.Month,date1.Year);
+							retVal = questionnaireDate.ConstructDate(birthDate.Day,birthDate.Month,birthDate.Year);
 
 						}
 					}
@@ -1319,7 +1312,6 @@ namespace AddInAphabA
 
 
 
-		//  - 4 -
 		private string QueryInformationXml(string id)
 		{
 			return QueryXml("Information", id);
@@ -1327,7 +1319,6 @@ namespace AddInAphabA
 
 
 
-		//  - 4 -
 		private string QueryXml(string elementName, string id)
 		{
 
@@ -1421,7 +1412,7 @@ namespace AddInAphabA
 				this.labelUnaidedTable.Text = m_ResourceManager.GetString("strComparedToLinearUnaided",cultureInfo);
 				this.labelAidedTable.Text = m_ResourceManager.GetString("strComparedToLinearAided",cultureInfo);
 			}
-			this.labelNormType.Text = (string)m_ResourceManager.GetString("strNormStandardOthers",cultureInfo);
+			this.labelNormType.Text = m_ResourceManager.GetString("strNormStandardOthers",cultureInfo);
 			this.Invalidate(true);
 		}
 
@@ -1443,7 +1434,7 @@ namespace AddInAphabA
 				this.labelUnaidedTable.Text = m_ResourceManager.GetString("strComparedToYoungUnAidedAided",cultureInfo);
 				this.labelAidedTable.Text = m_ResourceManager.GetString("strComparedToYoungUnAidedAided",cultureInfo);
 			}
-			this.labelNormType.Text = (string)m_ResourceManager.GetString("strNormStandardOthers",cultureInfo);
+			this.labelNormType.Text = m_ResourceManager.GetString("strNormStandardOthers",cultureInfo);
 			this.Invalidate(true);
 		}
 
@@ -1465,7 +1456,7 @@ namespace AddInAphabA
 				this.labelUnaidedTable.Text = m_ResourceManager.GetString("strComparedToElderlyUnAidedAided",cultureInfo);
 				this.labelAidedTable.Text = m_ResourceManager.GetString("strComparedToElderlyUnAidedAided",cultureInfo);
 			}
-			this.labelNormType.Text = (string)m_ResourceManager.GetString("strNormStandardOthers",cultureInfo);
+			this.labelNormType.Text = m_ResourceManager.GetString("strNormStandardOthers",cultureInfo);
 			this.Invalidate(true);
 		}
 
@@ -1488,7 +1479,7 @@ namespace AddInAphabA
 				this.labelAidedTable.Text = m_ResourceManager.GetString("strComparedToWDRCAided",cultureInfo);
 			}
 			// Only WDRC shows its own norm-standard text; the other three norms share one text.
-			this.labelNormType.Text = (string)m_ResourceManager.GetString("strNormStandardWDRC",cultureInfo);
+			this.labelNormType.Text = m_ResourceManager.GetString("strNormStandardWDRC",cultureInfo);
 			this.Invalidate(true);
 		}
 		#endregion
@@ -1521,11 +1512,11 @@ namespace AddInAphabA
 
 			if(this.printHandler.NoahModuleServer.CurrentClient != null)
 			{
-				DateTime date1 = this.printHandler.NoahModuleServer.CurrentClient.BirthDate;
+				DateTime birthDate = this.printHandler.NoahModuleServer.CurrentClient.BirthDate;
 
 				// The same sentinel birth date as on screen is printed as blank. Here the date is
 				// built from the print handler's texts, not the screen dictionary.
-				if((date1.Day == 30)  && (date1.Month == 12) && (date1.Year == 1899))
+				if((birthDate.Day == 30)  && (birthDate.Month == 12) && (birthDate.Year == 1899))
 				{
 					retVal = "";
 				}
@@ -1534,7 +1525,7 @@ namespace AddInAphabA
 
 					QuestionnaireDate questionnaireDate = new QuestionnaireDate(printHandler.TranslatedTexts);
 
-					retVal = questionnaireDate.ConstructDate(date1.Day,date1.Month,date1.Year);
+					retVal = questionnaireDate.ConstructDate(birthDate.Day,birthDate.Month,birthDate.Year);
 
 				}
 
@@ -1549,9 +1540,7 @@ namespace AddInAphabA
 			DateTime todayTime= DateTime.Now;
 			QuestionnaireDate questionnaireDate = new QuestionnaireDate(printHandler.TranslatedTexts);
 
-			string retVal = questionnaireDate.ConstructDate(todayTime.Day,todayTime.Month,todayTime.Year);
-			
-			return retVal;
+			return questionnaireDate.ConstructDate(todayTime.Day,todayTime.Month,todayTime.Year);
 		
 		}
 
@@ -1714,7 +1703,6 @@ namespace AddInAphabA
 
 
 
-		//  - 5 -
 		public void UpdateGraphs(Graphics g)
 		{
 
@@ -2014,7 +2002,6 @@ namespace AddInAphabA
 		}
 
 
-		//  - 5 -
 		public void PatientScoreGraph(Graphics g, ZedGraphControl control, bool aided, bool forPrinting, double dimension)
 		{
 
@@ -2091,21 +2078,21 @@ namespace AddInAphabA
 
 			// In the two-hearing-aid comparison both patient-score graphs use the aided norms;
 			// only the unaided/aided comparison switches norms by the aided argument.
-			bool tempAided;
+			bool aidedNorms;
 			if(string.Compare(QueryInformationXml(idHearingAid), "True", true) == 0) 
 			{
-				tempAided = true;
+				aidedNorms = true;
 			}
 			else
 			{
-				tempAided = aided;
+				aidedNorms = aided;
 			}
 
 			NormativeCurve curve;
 			// Norm curves are fetched by increasing index n until the analyzer returns null, so
 			// the number of curves comes from the analyzer. On screen, n also indexes normColors,
 			// which has seven entries, so at most seven curves can be drawn there.
-			while((curve = theAphabAnalyzer.GetNormativeCurve(norm, tempAided, n)) != null)
+			while((curve = theAphabAnalyzer.GetNormativeCurve(norm, aidedNorms, n)) != null)
 			{
 				Color color;
 				if(forPrinting)
@@ -2116,7 +2103,7 @@ namespace AddInAphabA
 				{
 					color = this.normColors[n];
 				}
-				CurveItem c = myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
+				myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
 				// The percentile label sits at x = 4, the last subscale, at the height of the
 				// curve's fourth point, so it lines up with the right-hand end of that curve.
 				TextObj t = new TextObj(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
@@ -2131,11 +2118,11 @@ namespace AddInAphabA
 			}
 
 
-			LineItem c1 = myPane.AddCurve("PatientScore",null, scores, Color.Red, SymbolType.Diamond);
-			c1.Line.Width = 2;
+			LineItem scoreCurve = myPane.AddCurve("PatientScore",null, scores, Color.Red, SymbolType.Diamond);
+			scoreCurve.Line.Width = 2;
 			if(allZero) {
-				c1.Line.IsVisible = false;
-				c1.Symbol.IsVisible = false;
+				scoreCurve.Line.IsVisible = false;
+				scoreCurve.Symbol.IsVisible = false;
 			}
 			else 
 			{
@@ -2176,11 +2163,10 @@ namespace AddInAphabA
 			control.GraphPane = myPane;
 		}
 
-		//  - 5 -
 		public void ResponseGraph(Graphics g, ZedGraphControl control, bool aided, bool forPrinting, double dimension)
 		{
-			double[] response1 = theAphabAnalyzer.Responses(true);
-			double[] response2 = theAphabAnalyzer.Responses(false);
+			double[] aidedResponses = theAphabAnalyzer.Responses(true);
+			double[] unaidedResponses = theAphabAnalyzer.Responses(false);
 
 			GraphPane myPane = new GraphPane(new System.Drawing.RectangleF (0, 0, control.Width, control.Height),
 				m_ResourceManager.GetString("strResponsesUsingFormA",cultureInfo), m_ResourceManager.GetString("strItems",cultureInfo), m_ResourceManager.GetString("strResponses",cultureInfo));
@@ -2191,14 +2177,14 @@ namespace AddInAphabA
 			if(aided || forPrinting)
 			{
 
-				LineItem aidedCurve = myPane.AddCurve("Aided Curve", null, response1, Color.Black, SymbolType.HDash);
+				LineItem aidedCurve = myPane.AddCurve("Aided Curve", null, aidedResponses, Color.Black, SymbolType.HDash);
 				aidedCurve.Symbol.IsVisible = false;
 				aidedCurve.IsOverrideOrdinal = true; // ZedGraph 5 would place the points of a text axis at 1, 2, 3... instead of their values
 			}
 
 			if(!aided  || forPrinting)
 			{
-				LineItem unAidedCurve = myPane.AddCurve("Unaided Curve", null, response2, Color.Black, SymbolType.HDash);
+				LineItem unAidedCurve = myPane.AddCurve("Unaided Curve", null, unaidedResponses, Color.Black, SymbolType.HDash);
 				unAidedCurve.Symbol.IsVisible = false;
 				unAidedCurve.IsOverrideOrdinal = true;
 			}
@@ -2247,11 +2233,11 @@ namespace AddInAphabA
 				double[] response;
 				if(aided)
 				{
-					response = response1;
+					response = aidedResponses;
 				}
 				else
 				{
-					response = response2;
+					response = unaidedResponses;
 				}
 
 				// Responses are plotted for 24 items at x = 1 to 24, so both response arrays must
@@ -2337,7 +2323,6 @@ namespace AddInAphabA
 			control.GraphPane = myPane;
 		}
 
-		//  - 5 -
 		public void BenefitGraph(Graphics g, ZedGraphControl control, bool forPrinting, double dimension)
 		{
 			double[] benefit = theAphabAnalyzer.GetBenefit();
@@ -2381,7 +2366,7 @@ namespace AddInAphabA
 					{
 						color = this.normColors[n];
 					}
-					CurveItem c = myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
+					myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
 					TextObj t = new TextObj(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
 					t.FontSpec.FontColor = color;
 					t.Location.AlignH = AlignH.Left;
@@ -2408,7 +2393,7 @@ namespace AddInAphabA
 					{
 						color = this.normColors[n];
 					}
-					CurveItem c = myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
+					myPane.AddCurve(Convert.ToString(curve.Id),null, curve.Points, color, SymbolType.Diamond);
 					TextObj t = new TextObj(" " + Convert.ToString((int)curve.Id) + "%", 4,(float)curve.Points[3]);
 					t.FontSpec.FontColor = color;
 					t.Location.AlignH = AlignH.Left;
@@ -2432,8 +2417,8 @@ namespace AddInAphabA
 			for(int i = 0; i < benefit.Length; i++) 
 			{
 
-				// The second argument is passed to IsValueSupplied unchanged; a subscale without a
-				// supplied value is left out of the line.
+				// Group 2 is the benefit: a subscale without both an unaided and an aided value is
+				// left out of the line.
 				bool hasValue = theAphabAnalyzer.IsValueSupplied(i, 2);
 				if(hasValue)
 				{
@@ -2471,9 +2456,9 @@ namespace AddInAphabA
 			if(list.Count > 0)
 			{
 				// Last line
-				LineItem c2 = myPane.AddCurve("Benefit",list, Color.Red, SymbolType.HDash);
-				c2.Line.Width = 2;
-				c2.IsOverrideOrdinal = true;
+				LineItem benefitCurve = myPane.AddCurve("Benefit",list, Color.Red, SymbolType.HDash);
+				benefitCurve.Line.Width = 2;
+				benefitCurve.IsOverrideOrdinal = true;
 				for(int nn = 0; nn < list.Count; nn++) 
 				{
 					// Put the benefit letter in the middle of the point
@@ -2544,41 +2529,41 @@ namespace AddInAphabA
 				m_ResourceManager.GetString("strPctOfProblems",cultureInfo));
 			string[] myStrings = new string[4]{m_ResourceManager.GetString("strTableEC",cultureInfo), m_ResourceManager.GetString("strTableRV",cultureInfo), m_ResourceManager.GetString("strTableBN",cultureInfo), m_ResourceManager.GetString("strTableAV",cultureInfo)};
 
-			bool allZero1 = true;
-			bool allZero2 = true;
+			bool unaidedAllZero = true;
+			bool aidedAllZero = true;
 			for(int i = 0; i < unaidedScores.Length; i++) 
 			{
 				if(unaidedScores[i] != 0) 
 				{
-					allZero1 = false;
+					unaidedAllZero = false;
 				}
 				// Both score arrays are walked with the unaided length, so they are expected to be
 				// the same length.
 				if(aidedScores[i] != 0) 
 				{
-					allZero2 = false;
+					aidedAllZero = false;
 				}
 			}
 
 			// Each all-zero set is replaced by 0.1 bars so the axis scales, and that set's bar is
 			// then hidden.
-			if(allZero1) {
+			if(unaidedAllZero) {
 				unaidedScores = new double[]{0.1,0.1,0.1,0.1};
 			}
-			if(allZero2) {
+			if(aidedAllZero) {
 				aidedScores = new double[]{0.1,0.1,0.1,0.1};
 			}
 			
 
-			BarItem c1 = myPane.AddBar("SubscaleScore unaided",null, unaidedScores, Color.Green);
-			BarItem c2 = myPane.AddBar("SubscaleScore aided",null, aidedScores, Color.Blue);
-			if(allZero1) {
-				c1.Bar.Border.IsVisible = false;
-				c1.Bar.Fill.IsVisible = false;
+			BarItem unaidedBar = myPane.AddBar("SubscaleScore unaided",null, unaidedScores, Color.Green);
+			BarItem aidedBar = myPane.AddBar("SubscaleScore aided",null, aidedScores, Color.Blue);
+			if(unaidedAllZero) {
+				unaidedBar.Bar.Border.IsVisible = false;
+				unaidedBar.Bar.Fill.IsVisible = false;
 			}
-			if(allZero2) {
-				c2.Bar.Border.IsVisible = false;
-				c2.Bar.Fill.IsVisible = false;
+			if(aidedAllZero) {
+				aidedBar.Bar.Border.IsVisible = false;
+				aidedBar.Bar.Fill.IsVisible = false;
 			}
 
 			
