@@ -12,10 +12,10 @@ namespace AddInAphabA
     public partial class AphabAnalyzer
     {
         string xmlData = "";
-        double[,] scoreForScale = new double[NumberOfSubscales, 2];
-        double[] globalScore = new double[2];
-        int[,] numberOfQuestions = new int[NumberOfSubscales, 2];
-        int[,] answerArray = new int[aphabQuestions, 2];
+        double[,] scoreForScale = new double[NumberOfSubscales, aidedAndUnaided];
+        double[] globalScore = new double[aidedAndUnaided];
+        int[,] numberOfQuestions = new int[NumberOfSubscales, aidedAndUnaided];
+        int[,] answerArray = new int[aphabQuestions, aidedAndUnaided];
         int[] answersInCategory = new int[NumberOfSubscales];
 
         /// <summary>
@@ -117,17 +117,14 @@ namespace AddInAphabA
         /// </summary>
         public double[] GetNormativePercentiles(Norm n, bool aided)
         {
-            // Default
-            double[,] targetMatrix = normsLinearAided;
-
-            targetMatrix = GetTargetMatrix(n, aided);
+            double[,] targetMatrix = GetTargetMatrix(n, aided);
 
             double[] percentileScore = new double[NumberOfSubscales];
 
-            int aidedIndex = 1;
+            int groupIndex = aidedIndex;
 
             if (aided == false)
-                aidedIndex = 0;
+                groupIndex = unaidedIndex;
 
             for (int s = 0; s < NumberOfSubscales; s++)
             {
@@ -138,7 +135,7 @@ namespace AddInAphabA
                     // Norm rows run from the 95th percentile down to the 5th and their values fall
                     // row by row, so this stops at the first row whose norm value is below the
                     // patient's score (score scaled to 0–100).
-                    if (targetMatrix[p, s + 1] < scoreForScale[s, aidedIndex] * 100.0)
+                    if (targetMatrix[p, s + 1] < scoreForScale[s, groupIndex] * 100.0)
                         break;
                 }
                 // A score above the 95th-percentile row maps to 100, and one at or below every row
@@ -150,7 +147,7 @@ namespace AddInAphabA
                     percentileScore[s] = 0;
                 else
                 {
-                    double actScore = scoreForScale[s, aidedIndex] * 100.0;
+                    double actScore = scoreForScale[s, groupIndex] * 100.0;
                     double higher = targetMatrix[p - 1, s + 1];
                     double lower = targetMatrix[p, s + 1];
 
@@ -226,9 +223,7 @@ namespace AddInAphabA
             if (index >= NumberOfPercentiles)
                 return null;
 
-            double[,] targetMatrix = normsLinearAided;
-
-            targetMatrix = GetTargetMatrix(n, aided);
+            double[,] targetMatrix = GetTargetMatrix(n, aided);
 
             double[] normativePoints = new double[NumberOfSubscales];
 
@@ -313,10 +308,10 @@ namespace AddInAphabA
         /// </summary>
         public double[] GetScores(bool aided)
         {
-            int groupIndex = 0;
+            int groupIndex = unaidedIndex;
             if (aided)
             {
-                groupIndex = 1;
+                groupIndex = aidedIndex;
             }
 
             double[] retVal = new double[NumberOfSubscales];
@@ -350,9 +345,9 @@ namespace AddInAphabA
         /// </summary>
         public double[] Responses(bool aided)
         {
-            int groupIndex = 0;
+            int groupIndex = unaidedIndex;
             if (aided)
-                groupIndex = 1;
+                groupIndex = aidedIndex;
 
             double[] retVal = new double[aphabQuestions];
 

@@ -1788,7 +1788,7 @@ namespace AddInAphabA
 
 			// items holds one count per subscale (EC, RV, BN, AV), so only the four subscale
 			// entries receive a count and GBL keeps its blank.
-			for(int i = 0; i < 4; i++) 
+			for(int i = 0; i < AphabAnalyzer.NumberOfSubscales; i++) 
 			{
 				// The item count is shown out of six per subscale; for example 5 gives "5/6". The
 				// count is written into the second slot of each of the four subscale arrays.
@@ -1906,7 +1906,7 @@ namespace AddInAphabA
 
 			// The print layout has no GBL entry, so the subscale counts go to tableContent[1] to
 			// [4].
-			for(int i = 0; i < 4; i++) 
+			for(int i = 0; i < AphabAnalyzer.NumberOfSubscales; i++) 
 			{
 				tableContent[i+1][1] = string.Format("{0}/6", items[i]);
 			}
@@ -1972,7 +1972,7 @@ namespace AddInAphabA
 			column1[0] = m_ResourceManager.GetString("strReportingFewerProblems",cultureInfo);
 			column2[0] = m_ResourceManager.GetString("strReportingMoreProblems",cultureInfo);
 
-			for(int n = 0; n < 4; n++) 
+			for(int n = 0; n < AphabAnalyzer.NumberOfSubscales; n++) 
 			{
 				// A percentile of exactly 0 or 100 is reported as an open bound (< 5 or > 95)
 				// instead of a number, and the two columns mirror each other.
@@ -2128,7 +2128,7 @@ namespace AddInAphabA
 			{
 
 				// Add some text for each point
-				for(int i = 0; i < 4; i++)
+				for(int i = 0; i < AphabAnalyzer.NumberOfSubscales; i++)
 				{
 					// Each subscale gets an "S" marker at x = i + 1, because text axes put the
 					// first label at 1, not 0.
