@@ -2,7 +2,7 @@
 // printer's device context and the page area through INoahPrint). Here each page is a bitmap, A4 at 100 dpi
 // (so a pixel is the 1/100 inch a printer's Graphics measures in), saved as PNG in the folder named by
 // QM_HOST_PRINT (default beside this dll); the area is the page less half-inch margins, in pixels.
-// A stand-in's trick, kept here: the interface hands the device context as a 32-bit int, while Mono's are
+// The device context: the interface hands it as a 32-bit int, while Mono's are
 // 64-bit pointers. Under Mono, Graphics.GetHdc() of a bitmap's Graphics gives the address of libgdiplus'
 // native graphics object, and Graphics.FromHdc (GdipCreateFromHDC) reads that object's type and image to
 // make a new Graphics drawing on the same bitmap. So GetDCAndArea hands out the address of a copy of the
